@@ -443,8 +443,8 @@ public class Click : MonoBehaviour
 
                 tankText.text = m_tankPerc.ToString("0.00");
 
-                // A full pan starts at 100%. The Pan loop's 2% steps then pass through every gold
-                // checkpoint.
+                // A full pan starts at 100%. The Pan loop's PanGift steps (1 or 2) then pass through
+                // every gold checkpoint.
                 m_panPerc = 100f;
 
                 StartCoroutine(Pan(m_pan));
@@ -456,7 +456,7 @@ public class Click : MonoBehaviour
                 float Washr = m_tankPerc * 100f / Washl;
 
                 // The leftover is rounded down to a whole tenth. m_panPerc must be a multiple of
-                // 10 so that repeated 2% steps land exactly on 0. Any other value would never
+                // 10 so that repeated PanGift steps land exactly on 0. Any other value would never
                 // equal 0, and the Pan loop would never stop.
                 if (Washr < 10)
                 {
@@ -597,7 +597,7 @@ public class Click : MonoBehaviour
         // Текст Образования
         expText.text = PlayerPrefs.GetFloat("Exp").ToString("00000.00");
         // Each finished process adds tiredness twice: +1 from TirednessCount, then +0.02 from this
-        // call.
+        // call, both times EnduranceGift.
         TirednessEducationCount();
     }
 
@@ -611,8 +611,8 @@ public class Click : MonoBehaviour
         PlayerPrefs.SetFloat("Exp", PlayerPrefs.GetFloat("Exp") + m_expIndex);
         // Текст Образования
         expText.text = PlayerPrefs.GetFloat("Exp").ToString("00000.00");
-        // A study click adds 0.02 tiredness, so it takes 50 study clicks to match one finished
-        // process.
+        // A study click adds 0.02 × EnduranceGift tiredness, so it takes 50 study clicks to match
+        // one finished process.
         TirednessEducationCount();
     }
 
@@ -625,7 +625,7 @@ public class Click : MonoBehaviour
         m_tire = PlayerPrefs.GetFloat("EnduranceUpgrade");
         
         // Сохранение значения усталости в памяти
-        PlayerPrefs.SetFloat("Tiredness", PlayerPrefs.GetFloat("Tiredness") + 1f);
+        PlayerPrefs.SetFloat("Tiredness", PlayerPrefs.GetFloat("Tiredness") + 1f * PlayerPrefs.GetFloat("EnduranceGift"));
 
         // При Быть на срочной работе
         if (PlayerPrefs.GetFloat("Tiredness") >= m_tire && PlayerPrefs.GetInt("TirednessPanel") == 0)
@@ -667,7 +667,7 @@ public class Click : MonoBehaviour
         m_tire = PlayerPrefs.GetFloat("EnduranceUpgrade");
 
         // Сохранение значения усталости в памяти
-        PlayerPrefs.SetFloat("Tiredness", PlayerPrefs.GetFloat("Tiredness") + 0.02f);
+        PlayerPrefs.SetFloat("Tiredness", PlayerPrefs.GetFloat("Tiredness") + 0.02f * PlayerPrefs.GetFloat("EnduranceGift"));
 
         // При Быть на срочной работе
         if (PlayerPrefs.GetFloat("Tiredness") >= m_tire && PlayerPrefs.GetInt("TirednessPanel") == 0)
@@ -735,7 +735,7 @@ public class Click : MonoBehaviour
     }
     
     /// <summary>
-    /// Washes one pan in 2% steps. Gold may drop at ten set percents, and a nugget roll happens at
+    /// Washes one pan in PanGift% steps. Gold may drop at ten set percents, and a nugget roll happens at
     /// 50%. Its parameter hides the m_pan field, so the size captured at start is the one used
     /// throughout.
     /// </summary>
@@ -780,14 +780,14 @@ public class Click : MonoBehaviour
         // at 0 a roll gives 20 to 59.
         m_maxGold = PlayerPrefs.GetInt("MaxGold");
 
-        // The step must be 2 so that 100 and the multiples of 10 hit 0 exactly, and the exact ==
-        // checks below depend on exact float values.
-        float panIndex = 2f;
+        // The step is PanGift, 1 or 2 with the gift, so that 100 and the multiples of 10 hit 0
+        // exactly, and the exact == checks below depend on exact float values.
+        float panIndex = PlayerPrefs.GetFloat("PanGift");
 
         // A starting value of 0 skips the loop but still runs the end-of-wash steps.
         while (m_panPerc != 0f)
         {
-            // Из шлиха отнимается 2%
+            // Из шлиха отнимается шаг промывки
             m_panPerc = m_panPerc - panIndex;
             // Текст процента Шлиза
             panText.text = m_panPerc.ToString("0.00");
@@ -878,8 +878,9 @@ public class Click : MonoBehaviour
         m_digSpeed = PlayerPrefs.GetFloat("DigUpgrade");
 
         // Номер цикла, повторений процесса
-        float digIndex = 5f;
-        // The scoop's percent is added in 5 equal parts, with one wait between parts.
+        float digIndex = PlayerPrefs.GetFloat("DigGift");
+        // The scoop's percent is added in DigGift equal parts (10, or 5 with the gift), with one
+        // wait between parts.
         int c = 0;
 
         // Any amount over 100% is turned back into earth instead of being lost.

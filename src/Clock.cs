@@ -129,16 +129,16 @@ public class Clock : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Shortens each rest step from 0.25 s to 0.075 s, about 3.3 times faster. AddTimeForRest
+	/// Shortens each rest step from 0.25 s to RestGift: 0.075 s, or 0.025 s with the gift. AddTimeForRest
 	/// rereads SpeedRelax every step, so the change takes effect in the middle of a rest.
 	/// </summary>
 	public void SpeedRelaxTime() {
-        PlayerPrefs.SetFloat("SpeedRelax", 0.075f);
+        PlayerPrefs.SetFloat("SpeedRelax", PlayerPrefs.GetFloat("RestGift"));
 
         PlayerPrefs.SetInt("EnergeticDrinkCount", 0);
 
-		PlayerPrefs.SetFloat("VideoRestTimeSpeed", 0.075f);
-		PlayerPrefs.SetFloat("RentRestTimeSpeed", 0.075f);
+		PlayerPrefs.SetFloat("VideoRestTimeSpeed", PlayerPrefs.GetFloat("RestGift"));
+		PlayerPrefs.SetFloat("RentRestTimeSpeed", PlayerPrefs.GetFloat("RestGift"));
     }
 
 	public void TimePanelParentUp() {
