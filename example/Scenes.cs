@@ -99,7 +99,7 @@ public static class Scenes
         foreach (Type type in scripts)
         {
             Component script = new GameObject(type.Name).AddComponent(type);
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 field.SetValue(script, Value(type.Name, field));
             }
