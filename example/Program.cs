@@ -62,6 +62,8 @@ public static class Host
             try
             {
                 method.Invoke(script, arguments);
+                // The close button of a story page also hides the page, as the scene wires it.
+                if (script is StoryPanel story && method.Name == "CloseStoryPanel") story.storyPanel[(int)arguments[0]].SetActive(false);
             }
             catch (TargetInvocationException e)
             {

@@ -59,6 +59,9 @@ public class ClockTests : SceneTest
         Wait(1.1f);
         Assert.True(Shown("Click.sleepButton"));
         Assert.True(Shown("Click.energyButton"));
+        // The panel opens once: another tiring action leaves it as it is.
+        Do("Click.OnClick");
+        Assert.True(Shown("Click.sleepButton"));
         Do("Clock.SpeedRelaxTime");
         Assert.Equal(0.075f, F("SpeedRelax"));
         Wait(36.5f);

@@ -148,6 +148,7 @@ public class GameTests : SceneTest
         Load("Season1");
         Assert.True(Shown("StoryPanel.storyPanel[0]"));
         Do("StoryPanel.CloseStoryPanel 0");
+        Assert.False(Shown("StoryPanel.storyPanel[0]"));
         Assert.Equal("Off", PlayerPrefs.GetString("StoryText0"));
         Load("Season1");
         Assert.False(Shown("StoryPanel.storyPanel[0]"));
