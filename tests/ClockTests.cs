@@ -91,7 +91,7 @@ public class ClockTests : SceneTest
         Load("Season1", "Tiredness", 29.99f);
         Do("Click.exp on", "Click.OnClick");
         Wait(1.1f);
-        Do("GiftUpgrade.EnergeticDrink", "Clock.StopRelaxTimer");
+        Do("Clock.StopRelaxTimer", "GiftUpgrade.EnergeticDrink");
         Assert.Equal(4, I("EnergeticSize"));
         Assert.Equal(1, I("EnergeticDrinkCount"));
         Wait(0.5f);
