@@ -39,8 +39,9 @@ namespace UnityEngine
         internal static bool LoadScene(string sceneName)
         {
             if (!s_scenes.TryGetValue(sceneName, out Action build)) return false;
-            s_objects.RemoveAll(go => !go.keepOnLoad);
-            s_coroutines.RemoveAll(c => !c.owner.gameObject.keepOnLoad);
+            foreach (GameObject go in s_objects) go.inScene = go.keepOnLoad;
+            s_objects.RemoveAll(go => !go.inScene);
+            s_coroutines.RemoveAll(c => !c.owner.gameObject.inScene);
             int first = s_objects.Count;
             s_loading = true;
             try
@@ -59,11 +60,13 @@ namespace UnityEngine
 
         internal static void Add(GameObject go)
         {
+            go.inScene = true;
             s_objects.Add(go);
         }
 
         internal static void Remove(GameObject go)
         {
+            go.inScene = false;
             s_objects.Remove(go);
         }
 
@@ -100,13 +103,13 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in scripts)
             {
-                if (script.enabled && s_objects.Contains(script.gameObject)) Call(script, "Update");
+                if (script.enabled && script.gameObject.inScene) Call(script, "Update");
             }
             foreach (Coroutine c in s_coroutines.ToList())
             {
-                if (!c.stopped && s_frame >= c.wakeFrame && Now >= c.wakeAt - 1e-7 && s_objects.Contains(c.owner.gameObject)) Step(c);
+                if (!c.stopped && s_frame >= c.wakeFrame && Now >= c.wakeAt - 1e-7 && c.owner.gameObject.inScene) Step(c);
             }
-            s_coroutines.RemoveAll(c => c.stopped || !s_objects.Contains(c.owner.gameObject));
+            s_coroutines.RemoveAll(c => c.stopped || !c.owner.gameObject.inScene);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

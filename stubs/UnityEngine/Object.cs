@@ -50,6 +50,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool keepOnLoad;
+        internal bool inScene;
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
 
