@@ -89,13 +89,28 @@ public class LikesGet : MonoBehaviour
             likesText[index].text = likes.ToString();
             m_click.LikesTextUpdate();
 
-            // The next video is recorded from the start.
-            StopCoroutine(m_recording[index]);
+            // The next video is recorded from the start. The button is interactable only once the
+            // recording has ended, so there is no coroutine to stop.
             m_recording[index] = null;
             PlayerPrefs.DeleteKey(m_section[index] + "VideoMinutes");
             PlayerPrefs.DeleteKey(m_section[index] + "VideoHoures");
             IsSectionActive(index);
         }
+    }
+
+    /// <summary>
+    /// A video is recorded only while its item is bought or rented. When the rental has ended, the
+    /// inactive panel shows again; the time left stays saved for the next rental.
+    /// </summary>
+    private bool IsRecordingStopped(int index)
+    {
+        if (PlayerPrefs.GetInt(m_section[index] + "Active") == 1)
+        {
+            return false;
+        }
+        m_recording[index] = null;
+        IsSectionActive(index);
+        return true;
     }
 
     /// <summary>
@@ -122,6 +137,10 @@ public class LikesGet : MonoBehaviour
 
         while ((houres > 0) || (minutes > 0))
         {
+            if (IsRecordingStopped(index))
+            {
+                yield break;
+            }
             minutes--;
             if (minutes == -1)
             {
@@ -139,6 +158,10 @@ public class LikesGet : MonoBehaviour
         // The rating only grows, so the button waits until it is high enough.
         while (PlayerPrefs.GetFloat("Rating") < NeedRating(index))
         {
+            if (IsRecordingStopped(index))
+            {
+                yield break;
+            }
             yield return new WaitForSeconds(PlayerPrefs.GetFloat("VideoRestTimeSpeed"));
         }
         getLikesButton[index].interactable = true;

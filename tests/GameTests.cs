@@ -87,6 +87,23 @@ public class GameTests : SceneTest
     }
 
     [Fact]
+    public void AVideoStopsWhenItsRentalEndsAndTheNextRentalRecordsOn()
+    {
+        Load("Season1", "Money", 100f, "RentTime", 0, "VideoNeedTime", 1, "Rating", 50f);
+        Do("LikesUpgrade.ShootingActive 3");
+        Wait(30f);
+        Assert.Equal(0, I("ShootingActive"));
+        Assert.True(Shown("LikesGet.inactivePanel[1]"));
+        Assert.False(Shown("LikesGet.videoPanel[1]"));
+        Assert.Equal("00:59", Txt("LikesGet.videoRestTime[1]"));
+        Script<LikesGet>().GetLikes(1);
+        Assert.Equal(0, I("Likes"));
+        Do("LikesUpgrade.ShootingActive 3");
+        Assert.Equal("00:58", Txt("LikesGet.videoRestTime[1]"));
+        Assert.True(Shown("LikesGet.videoPanel[1]"));
+    }
+
+    [Fact]
     public void BelowTheNeededRatingNoLikesAreWon()
     {
         Load("Season1", "Money", 100f, "VideoNeedTime", 0, "Rating", 5f);
