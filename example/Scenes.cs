@@ -58,7 +58,7 @@ public static class Scenes
         { "LikesUpgrade.likeDiscount", 10f },
         { "ExpUp.expPrice", new[] { 1f, 1f, 2f, 2f, 3f, 3f, 2f, 5f, 2f, 20f, 20f, 3f, 3f, 3f, 3f, 10f, 10f, 10f } },
         { "ExpUp.expBonus", new[] { 0.003f, 0.0012f, 3f, 3f, 1f, 0.1f, 0.01f, 5f, 0.01f, 0f, 0f, 0.1f, 0f, 0f, 0f, 0f, 0f, 0f } },
-        { "Staff.staffPrice", new[] { 20f } },
+        { "Staff.staffPrice", new[] { 100f } },
         { "Aims.aimPrice", new[] { 1f, 9f, 40f, 100f, 250f, 100f } },
         { "Aims.aimLikesPrice", new[] { 0, 500, 1250, 2500, 5000, 0 } },
         { "Rand.minSmallNugget", 0.05f }, { "Rand.maxSmallNugget", 0.5f },

@@ -7,12 +7,12 @@ public class GameTests : SceneTest
     [Fact]
     public void JoeDigsByHimselfOnceHired()
     {
-        Load("Season1", "Money", 100f, "AimCount", 3);
+        Load("Season1", "Money", 150f, "AimCount", 3);
         Do("Staff.IsWorkerEnable", "Staff.PriceText", "Staff.IsMoneyEnoughForStaffBuy", "Staff.GetDigger 0");
         Assert.True(Shown("Staff.pricePanel[0]"));
         Assert.Equal("On", PlayerPrefs.GetString("Digger"));
         Assert.Equal(8, I("NextPay"));
-        Assert.Equal(80f, F("Money"));
+        Assert.Equal(50f, F("Money"));
         Wait(2.5f);
         Assert.Equal(2f, F("TankPerc"), 4);
         Assert.Equal(50f - 2 * 0.0001f, F("Earth"), 4);
@@ -21,16 +21,16 @@ public class GameTests : SceneTest
     [Fact]
     public void OnPayDayJoeIsPaidOrLeaves()
     {
-        Load("Season1", "Digger", "On", "NextPay", 1, "Money", 30f);
+        Load("Season1", "Digger", "On", "NextPay", 1, "Money", 130f);
         Wait(0.05f);
-        Assert.Equal(10f, F("Money"));
+        Assert.Equal(30f, F("Money"));
         Assert.Equal(8, I("NextPay"));
         PlayerPrefs.SetInt("NextPay", 1);
         Wait(0.05f);
         Assert.Equal("Off", PlayerPrefs.GetString("Digger"));
         Assert.True(Shown("Staff.diggerPanel"));
         Assert.Equal(1, I("StaffItem" + Script<Staff>().staffItem[0]));
-        Assert.Equal(10f, F("Money"));
+        Assert.Equal(30f, F("Money"));
     }
 
     [Fact]
