@@ -37,8 +37,8 @@ public static class Host
 
     /// <summary>
     /// Runs one command: "wait seconds", "Script.Method [int]" (presses the button wired to it),
-    /// "Script.field on|off" (a toggle) or "Script.field number" (a slider). Returns what was wrong
-    /// with it, or null.
+    /// "Script.field on|off" (a toggle), "Script.field number" (a slider) or "close Script.panel" (a
+    /// message panel's close button). Returns what was wrong with it, or null.
     /// </summary>
     public static string Execute(string line)
     {
@@ -48,10 +48,17 @@ public static class Host
             EngineLoop.Run(seconds);
             return null;
         }
+        if (words[0] == "close")
+        {
+            if (words.Length != 2 || !Scenes.MessagePanels.Contains(words[1])) return "not a message panel: " + string.Join(" ", words.Skip(1));
+            GameObject panel = Find(words[1]);
+            if (!IsShown(panel)) return "can't press: close " + words[1];
+            panel.SetActive(false);
+            return null;
+        }
         string[] parts = words[0].Split('.');
-        Type type = parts.Length == 2 ? typeof(Click).Assembly.GetType(parts[0]) : null;
-        MonoBehaviour script = type == null ? null : UnityEngine.Object.FindObjectOfType(type) as MonoBehaviour;
-        if (script == null) return "unknown script: " + words[0];
+        MonoBehaviour script = Script(parts[0]);
+        if (script == null || parts.Length != 2) return "unknown script: " + words[0];
 
         MethodInfo method = script.GetType().GetMethod(parts[1], BindingFlags.Public | BindingFlags.Instance);
         if (method != null)
@@ -59,15 +66,30 @@ public static class Host
             object[] arguments = method.GetParameters().Length == 0 ? new object[0]
                 : words.Length == 2 && int.TryParse(words[1], out int index) ? new object[] { index } : null;
             if (arguments == null || method.GetParameters().Length > 1) return "usage: " + words[0] + " <int>";
+            string number = arguments.Length == 1 ? arguments[0].ToString() : "";
+            // A method wired to a button runs only when that button can be pressed.
+            if (Scenes.Buttons.TryGetValue(words[0] + " " + number, out string button) || Scenes.Buttons.TryGetValue(words[0], out button))
+            {
+                button = button.Replace("[i]", "[" + number + "]");
+                GameObject pressed = Find(button);
+                if (pressed == null) return "no such button: " + button;
+                if (!CanPress(pressed)) return "can't press: " + button;
+            }
+            string[] steps = Scenes.Runs.TryGetValue(words[0], out string[] runs) ? runs.Select(step => step.Replace("[i]", "[" + number + "]")).ToArray() : new[] { "*" };
+            string missing = steps.FirstOrDefault(step => step.StartsWith("hide ") && Find(step.Substring(5)) == null);
+            if (missing != null) return "no such object: " + missing.Substring(5);
             try
             {
-                method.Invoke(script, arguments);
-                // The close button of a story page also hides the page, as the scene wires it.
-                if (script is StoryPanel story && method.Name == "CloseStoryPanel") story.storyPanel[(int)arguments[0]].SetActive(false);
+                foreach (string step in steps)
+                {
+                    if (step == "*") method.Invoke(script, arguments);
+                    else if (step.StartsWith("hide ")) Find(step.Substring(5)).SetActive(false);
+                    else Run(step);
+                }
             }
-            catch (TargetInvocationException e)
+            catch (Exception e)
             {
-                return "error: " + e.InnerException.Message;
+                return "error: " + (e.InnerException ?? e).Message;
             }
             return null;
         }
@@ -77,6 +99,7 @@ public static class Host
         if (field is Slider slider && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
         {
             slider.value = value;
+            if (Scenes.Sliders.TryGetValue(words[0], out string handler)) Run(handler);
             return null;
         }
         if (toggle != null && words.Length == 2 && (words[1] == "on" || words[1] == "off"))
@@ -87,11 +110,52 @@ public static class Host
         return "unknown method or field: " + words[0];
     }
 
-    /// <summary>What the player sees: the texts, the objects shown, and PlayerPrefs.</summary>
+    static MonoBehaviour Script(string name)
+    {
+        Type type = typeof(Click).Assembly.GetType(name);
+        return type == null ? null : UnityEngine.Object.FindObjectOfType(type) as MonoBehaviour;
+    }
+
+    // Runs "Script.Method", one with no argument, as the same press runs it.
+    static void Run(string name)
+    {
+        string[] parts = name.Split('.');
+        MonoBehaviour script = Script(parts[0]);
+        script.GetType().GetMethod(parts[1]).Invoke(script, null);
+    }
+
+    static GameObject Find(string name)
+    {
+        return EngineLoop.Objects.LastOrDefault(go => go.name == name);
+    }
+
+    // Shown, with the items and panels that hold it.
+    static bool IsShown(GameObject go)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent)
+        {
+            if (!t.gameObject.activeSelf) return false;
+        }
+        return true;
+    }
+
+    /// <summary>A button can be pressed while it is enabled, interactable and shown.</summary>
+    public static bool CanPress(GameObject go)
+    {
+        Button button = go.GetComponent<Button>();
+        return button.enabled && button.interactable && IsShown(go);
+    }
+
+    /// <summary>
+    /// What the player sees: the texts, pictures, places and sizes, the objects shown, the wired
+    /// buttons that can be pressed, and PlayerPrefs.
+    /// </summary>
     public sealed class Screen
     {
-        readonly Dictionary<Text, string> m_texts = new Dictionary<Text, string>();
-        readonly Dictionary<GameObject, bool> m_shown = new Dictionary<GameObject, bool>();
+        static readonly string[] Kinds = { "text", "picture", "place", "shown", "press" };
+
+        // The line that each kind of state of an object prints.
+        readonly Dictionary<(GameObject, string), string> m_state = new Dictionary<(GameObject, string), string>();
         readonly IReadOnlyDictionary<string, string> m_prefs = EngineLoop.Prefs();
 
         public Screen()
@@ -99,24 +163,28 @@ public static class Host
             foreach (GameObject go in EngineLoop.Objects)
             {
                 Text text = go.GetComponent<Text>();
-                m_shown[go] = go.activeSelf && (text == null || text.enabled);
-                if (text != null) m_texts[text] = text.text;
+                Image image = go.GetComponent<Image>();
+                RectTransform place = go.GetComponent<RectTransform>();
+                if (text != null) m_state[(go, "text")] = go.name + ": \"" + text.text.Replace("\n", "\\n") + "\"";
+                if (image != null) m_state[(go, "picture")] = go.name + ": picture " + image.sprite?.name;
+                m_state[(go, "place")] = go.name + ": at (" + place.anchoredPosition.x + ", " + place.anchoredPosition.y
+                    + "), size (" + place.sizeDelta.x + ", " + place.sizeDelta.y + ")";
+                bool shown = go.activeSelf && (text == null || text.enabled) && (image == null || image.enabled);
+                m_state[(go, "shown")] = (shown ? "shown: " : "hidden: ") + go.name;
+                if (Scenes.IsWired(go.name)) m_state[(go, "press")] = (CanPress(go) ? "can press: " : "can't press: ") + go.name;
             }
         }
 
+        /// <summary>Prints what changed since this screen; objects new since then, against the scene as built.</summary>
         public void PrintChanges(TextWriter output)
         {
             Screen now = new Screen();
-            foreach (KeyValuePair<Text, string> text in now.m_texts)
+            foreach (string kind in Kinds)
             {
-                string old = m_texts.TryGetValue(text.Key, out string s) ? s : "";
-                if (text.Value != old) output.WriteLine(text.Key.name + ": \"" + text.Value.Replace("\n", "\\n") + "\"");
-            }
-            foreach (KeyValuePair<GameObject, bool> shown in now.m_shown)
-            {
-                if (m_shown.TryGetValue(shown.Key, out bool old) && old != shown.Value)
+                foreach (KeyValuePair<(GameObject, string), string> state in now.m_state.Where(s => s.Key.Item2 == kind))
                 {
-                    output.WriteLine((shown.Value ? "shown: " : "hidden: ") + shown.Key.name);
+                    if (!m_state.TryGetValue(state.Key, out string old)) Scenes.AsBuilt?.m_state.TryGetValue(state.Key, out old);
+                    if (old != null && old != state.Value) output.WriteLine(state.Value);
                 }
             }
             foreach (KeyValuePair<string, string> pref in now.m_prefs)

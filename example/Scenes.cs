@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -84,7 +85,122 @@ public static class Scenes
         "Aims.loserExitButton", "Staff.diggerPanel", "Rand.nuggetPanel", "Rand.crashPanel", "LikesUpgrade.rentStopImage"
     };
 
+    // The scene's buttons and the methods that each runs when pressed; "[i]" is the method's int
+    // argument, and a method with its number is pressed with that argument only.
+    static readonly string[] Wiring =
+    {
+        "Click.clicker: Click.OnClick", "Click.aClicker: Click.AffirmationClick",
+        "Upgrade.BuyButton[i]: Upgrade.DigUpgrade, Upgrade.ScoopUpgrade, Upgrade.TankUpgrade, Upgrade.MaxGoldUpgrade",
+        "Upgrade.DiscountButton[i]: Upgrade.GetDiscount",
+        "WPUpgrade.panBuyButton[i]: WPUpgrade.PanUpgrade, WPUpgrade.PanVolUpgrade, WPUpgrade.PanDoubleVolUpgrade, WPUpgrade.MinGoldUpgrade",
+        "WPUpgrade.panDiscountButton[i]: WPUpgrade.GetPanDiscount",
+        "RatingUpgrade.ratingBuyButton[i]: RatingUpgrade.RatingUpgrades",
+        "RatingUpgrade.ratingDiscountButton[i]: RatingUpgrade.GetRatingDiscount",
+        "RelaxUpgrade.relaxBuyButton[i]: RelaxUpgrade.RestUpgrade, RelaxUpgrade.EnduranceUpgrade",
+        "RelaxUpgrade.relaxDiscountButton[i]: RelaxUpgrade.GetRelaxDiscount",
+        "LikesUpgrade.likeBuyButton[i]: LikesUpgrade.ShootingLikeUpgrades, LikesUpgrade.RidingLikeUpgrades, LikesUpgrade.LassoActive, LikesUpgrade.ShootingActive, LikesUpgrade.RidingActive",
+        "LikesUpgrade.likeDiscountButton[i]: LikesUpgrade.GetLikeDiscount",
+        "LikesUpgrade.likeDiscountButton[3]: LikesUpgrade.GetShootingRentLikeDiscount",
+        "LikesUpgrade.likeDiscountButton[4]: LikesUpgrade.GetRidingRentLikeDiscount",
+        "GiftUpgrade.giftGetButton[i]: GiftUpgrade.DigUpgrade, GiftUpgrade.PanUpgrade, GiftUpgrade.EnduranceUpgrade, GiftUpgrade.RestUpgrade, GiftUpgrade.SkillUpgrade",
+        "ExpUp.expBuyButton[i]: ExpUp.DigUpgrade, ExpUp.PanUpgrade, ExpUp.MinGoldUpgrade, ExpUp.MaxGoldUpgrade, ExpUp.EnduranceUpgrade, ExpUp.RestUpgrade, " +
+            "ExpUp.SkillUpgrade, ExpUp.DiggerUpgrade, ExpUp.DigAutoPan, ExpUp.PanAutoDig, ExpUp.AffirmationSkill, ExpUp.CharismaUpgrade, ExpUp.LassoUpgrade, " +
+            "ExpUp.ShootingUpgrade, ExpUp.RidingUpgrade, ExpUp.VideoNeedTimeUpgrade, ExpUp.RentTimeUpgrade, ExpUp.LikesPriceDecrease",
+        "Staff.staffBuyButton[i]: Staff.GetDigger", "Aims.aimGetButton[i]: Aims.AimCompleted", "LikesGet.getLikesButton[i]: LikesGet.GetLikes",
+        "Upgrade.AdsDiscountButton: AdsBonus.GetAdsBonus 1", "AdsBonus.getAdsButtom: AdsBonus.GetAdsBonus 2",
+        "WPUpgrade.panAdsDiscountButton: AdsBonus.GetAdsBonus 3", "RelaxUpgrade.relaxAdsDiscountButton: AdsBonus.GetAdsBonus 4",
+        "GiftUpgrade.AdsDiscountButton: AdsBonus.GetAdsBonus 5", "RatingUpgrade.ratingAdsDiscountButton: AdsBonus.GetAdsBonus 8",
+        "LikesUpgrade.likeAdsDiscountButton: AdsBonus.GetAdsBonus 9",
+        "Click.energyButton: GiftUpgrade.EnergeticDrink", "Click.sleepButton: Clock.SpeedRelaxTime"
+    };
+
+    // What a press runs where it is more than the typed method ("*"), in order; "hide X" hides X.
+    public static readonly Dictionary<string, string[]> Runs = new Dictionary<string, string[]>
+    {
+        { "GiftUpgrade.EnergeticDrink", new[] { "Clock.StopRelaxTimer", "*" } },
+        { "GiftUpgrade.DigUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
+        { "GiftUpgrade.PanUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
+        { "GiftUpgrade.EnduranceUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
+        { "GiftUpgrade.RestUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
+        { "GiftUpgrade.SkillUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
+        { "StoryPanel.CloseStoryPanel", new[] { "*", "hide StoryPanel.storyPanel[i]" } },
+        { "Clock.JoeReturnGold", new[] { "*", "hide Clock.JoeGoBackPanel" } },
+        { "WPUpgrade.PanBonusReturn", new[] { "*", "hide Clock.nowashPanel" } }
+    };
+
+    // The item or panel that holds a button or panel: it can be pressed only while they are shown.
+    static readonly Dictionary<string, string> Holders = new Dictionary<string, string>
+    {
+        { "Upgrade.BuyButton[i]", "Upgrade.Item[i]" }, { "Upgrade.DiscountButton[i]", "Upgrade.discountPanel[i]" },
+        { "WPUpgrade.panBuyButton[i]", "WPUpgrade.panItem[i]" }, { "WPUpgrade.panDiscountButton[i]", "WPUpgrade.panDiscountPanel[i]" },
+        { "RatingUpgrade.ratingBuyButton[i]", "RatingUpgrade.ratingItem[i]" },
+        { "RatingUpgrade.ratingDiscountButton[i]", "RatingUpgrade.ratingDiscountPanel[i]" },
+        { "RelaxUpgrade.relaxBuyButton[i]", "RelaxUpgrade.relaxItem[i]" },
+        { "RelaxUpgrade.relaxDiscountButton[i]", "RelaxUpgrade.relaxDiscountPanel[i]" },
+        { "LikesUpgrade.likeBuyButton[i]", "LikesUpgrade.likeItem[i]" },
+        { "LikesUpgrade.likeBuyButton[3]", "LikesUpgrade.rentShotingGetPanel" },
+        { "LikesUpgrade.likeBuyButton[4]", "LikesUpgrade.rentRidingGetPanel" },
+        { "LikesUpgrade.likeDiscountButton[i]", "LikesUpgrade.likeDiscountPanel[i]" },
+        { "GiftUpgrade.giftGetButton[i]", "GiftUpgrade.giftItem[i]" },
+        { "ExpUp.expBuyButton[i]", "ExpUp.pricePanel[i]" }, { "ExpUp.pricePanel[i]", "ExpUp.expItem[i]" },
+        { "Staff.staffBuyButton[i]", "Staff.pricePanel[i]" }, { "Staff.pricePanel[i]", "Staff.staffItem[i]" },
+        { "Aims.aimGetButton[i]", "Aims.aimItem[i]" }, { "LikesGet.getLikesButton[i]", "LikesGet.videoPanel[i]" }
+    };
+
+    // Sliders and the handler each runs when it is moved.
+    public static readonly Dictionary<string, string> Sliders = new Dictionary<string, string>
+    {
+        { "SoundManager.musicSlider", "SoundManager.MusicVolumeControl" },
+        { "SoundManager.soundsSlider", "SoundManager.SoundsVolumeControl" },
+        { "Click.slider", "Click.Slider" }
+    };
+
+    // Message panels that the scripts open and that their own close button hides.
+    public static readonly HashSet<string> MessagePanels = new HashSet<string>
+    {
+        "Rand.nuggetPanel", "Clock.JoeGoPanel", "Clock.JoeGoBackPanel", "Clock.nowashPanel", "Staff.diggerPanel",
+        "Aims.threeAimsPanel", "Aims.rentPanel", "Click.affirmationLevelPanel"
+    };
+
+    /// <summary>The button that a typed method presses, by "Script.Method" or "Script.Method number".</summary>
+    public static readonly Dictionary<string, string> Buttons = new Dictionary<string, string>();
+    static readonly HashSet<string> s_wired = new HashSet<string>();
+
+    /// <summary>The last scene as built, before its scripts' Awake and Start.</summary>
+    public static Host.Screen AsBuilt;
+
     static Dictionary<string, object> s_made;
+
+    static Scenes()
+    {
+        foreach (string row in Wiring)
+        {
+            string[] parts = row.Split(": ");
+            foreach (string method in parts[1].Split(", ")) Buttons[method] = parts[0];
+            s_wired.Add(parts[0]);
+        }
+    }
+
+    /// <summary>Whether an object is a button that the wiring names.</summary>
+    public static bool IsWired(string name)
+    {
+        return s_wired.Contains(name) || s_wired.Contains(Pattern(name));
+    }
+
+    /// <summary>A name with its index, "X[3]", in the tables' form "X[i]", or null.</summary>
+    static string Pattern(string name)
+    {
+        int open = name.LastIndexOf('[');
+        return open > 0 && name.EndsWith("]") ? name.Substring(0, open) + "[i]" : null;
+    }
+
+    /// <summary>A table's entry for a name, or for its "X[i]" form with the name's index put in.</summary>
+    static string Entry(Dictionary<string, string> table, string name)
+    {
+        if (table.TryGetValue(name, out string exact)) return exact;
+        string pattern = Pattern(name);
+        return pattern != null && table.TryGetValue(pattern, out string entry) ? entry.Replace("[i]", name.Substring(name.LastIndexOf('['))) : null;
+    }
 
     public static void Register()
     {
@@ -104,6 +220,12 @@ public static class Scenes
                 field.SetValue(script, Value(type.Name, field));
             }
         }
+        foreach (GameObject go in EngineLoop.Objects)
+        {
+            string holder = Entry(Holders, go.name);
+            if (holder != null) go.transform.SetParent(EngineLoop.Objects.Last(h => h.name == holder).transform);
+        }
+        AsBuilt = new Host.Screen();
         // The four modes of the clicker are one toggle group, digging on.
         if (!s_made.ContainsKey("Click.tank")) return;
         ToggleGroup group = new GameObject("Click.toggles").AddComponent<ToggleGroup>();

@@ -44,8 +44,7 @@ public class ClockTests : SceneTest
         Wait(0.6f);
         Assert.True(Shown("Clock.loserPanel"));
         Assert.Equal("On", PlayerPrefs.GetString("LoserPanel"));
-        Load("Season1");
-        Assert.True(Shown("Clock.loserPanel"));
+        Assert.Contains("shown: Clock.loserPanel", Printed(() => Load("Season1")));
     }
 
     [Fact]
@@ -76,10 +75,13 @@ public class ClockTests : SceneTest
     public void TheRestGiftMakesSleepRunAt0025SecondsAGameMinute()
     {
         Load("Season1", "Tiredness", 29.99f);
-        Do("GiftUpgrade.RestUpgrade 3", "Click.exp on", "Click.OnClick", "Clock.SpeedRelaxTime");
+        Do("GiftUpgrade.RestUpgrade 3", "Click.exp on", "Click.OnClick");
+        Assert.Equal("can't press: Click.sleepButton", Host.Execute("Clock.SpeedRelaxTime"));
+        Wait(1.1f);
+        Do("Clock.SpeedRelaxTime");
         Assert.Equal(0.025f, F("SpeedRelax"));
         Assert.Equal(0.025f, F("VideoRestTimeSpeed"));
-        Wait(1.5f);
+        Wait(0.4f);
         int start = GameMinutes();
         Wait(2.5f);
         Assert.InRange(GameMinutes() - start, 99, 101);
@@ -91,7 +93,7 @@ public class ClockTests : SceneTest
         Load("Season1", "Tiredness", 29.99f);
         Do("Click.exp on", "Click.OnClick");
         Wait(1.1f);
-        Do("Clock.StopRelaxTimer", "GiftUpgrade.EnergeticDrink");
+        Do("GiftUpgrade.EnergeticDrink");
         Assert.Equal(4, I("EnergeticSize"));
         Assert.Equal(1, I("EnergeticDrinkCount"));
         Wait(0.5f);
@@ -102,7 +104,7 @@ public class ClockTests : SceneTest
         Do("Click.exp on", "Click.OnClick");
         Wait(1.1f);
         Assert.True(Shown("Click.zombiePanel"));
-        Assert.False(Shown("Click.energyButton"));
+        Assert.Equal("can't press: Click.energyButton", Host.Execute("GiftUpgrade.EnergeticDrink"));
     }
 
     [Fact]
@@ -155,6 +157,7 @@ public class ClockTests : SceneTest
         Assert.True(Shown("Clock.nowashPanel"));
         Assert.False(PlayerPrefs.HasKey("NoWashEventDay"));
         Do("WPUpgrade.PanBonusReturn");
+        Assert.False(Shown("Clock.nowashPanel"));
         Assert.Equal(0f, F("PanUpgrade"), 5);
         Assert.Equal(0, I("MinGold"));
         Assert.Equal(1f, F("PanVolUpgrade"));
@@ -166,6 +169,7 @@ public class ClockTests : SceneTest
     {
         Load("Season1", "AimCount", 4, "Digger", "On", "Gold", 100f, "Hour", 7);
         Assert.True(Shown("Clock.JoeGoPanel"));
+        Do("close Clock.JoeGoPanel");
         Assert.Equal(0f, F("Gold"));
         Assert.Equal(100f, F("JoeGold"));
         Assert.Equal("Off", PlayerPrefs.GetString("Digger"));
@@ -173,6 +177,7 @@ public class ClockTests : SceneTest
         Wait(0.3f);
         Assert.True(Shown("Clock.JoeGoBackPanel"));
         Do("Clock.JoeReturnGold");
+        Assert.False(Shown("Clock.JoeGoBackPanel"));
         Assert.Equal(150f, F("Gold"));
         Assert.Equal(100f, F("Money"));
     }

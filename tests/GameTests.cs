@@ -31,6 +31,8 @@ public class GameTests : SceneTest
         Assert.True(Shown("Staff.diggerPanel"));
         Assert.Equal(1, I("StaffItem" + Script<Staff>().staffItem[0]));
         Assert.Equal(30f, F("Money"));
+        Do("close Staff.diggerPanel");
+        Assert.False(Shown("Staff.diggerPanel"));
     }
 
     [Fact]
@@ -43,7 +45,7 @@ public class GameTests : SceneTest
         Assert.False(Shown("Aims.aimItem[5]"));
         PlayerPrefs.SetFloat("Gold", 500f);
         PlayerPrefs.SetInt("Likes", 10000);
-        Do("Aims.AimCompleted 0", "Aims.AimCompleted 1", "Aims.AimCompleted 2");
+        Do("Aims.IsGoldEnoughForAimBuy", "Aims.AimCompleted 0", "Aims.AimCompleted 1", "Aims.AimCompleted 2");
         Wait(1.1f);
         Assert.True(Shown("Aims.threeAimsPanel"));
         Assert.False(Shown("Aims.aimItem[0]"));
@@ -109,7 +111,7 @@ public class GameTests : SceneTest
         Load("Season1", "Money", 100f, "VideoNeedTime", 0, "Rating", 5f);
         Do("LikesUpgrade.LassoActive 1");
         Wait(15f);
-        Do("LikesGet.GetLikes 0");
+        Assert.Equal("can't press: LikesGet.getLikesButton[0]", Host.Execute("LikesGet.GetLikes 0"));
         Assert.Equal(0, I("Likes"));
         Assert.False(Interactable("LikesGet.getLikesButton[0]"));
     }
@@ -176,10 +178,8 @@ public class GameTests : SceneTest
     public void TheClickerChangesLayoutAndTheTextsRefresh()
     {
         Load("Season1");
-        Do("Click.ClickerLarge");
+        Assert.Contains("Click.clicker: at (0, 210), size (600, 330)", Printed(() => Do("Click.ClickerLarge")));
         RectTransform clicker = Obj("Click.clicker").GetComponent<RectTransform>();
-        Assert.Equal(210f, clicker.anchoredPosition.y);
-        Assert.Equal(600f, clicker.sizeDelta.x);
         Do("Click.ClickerNormal");
         Assert.Equal(310f, clicker.anchoredPosition.y);
         Assert.Equal(150f, clicker.sizeDelta.y);

@@ -39,19 +39,19 @@ public class MenuTests : SceneTest
         Assert.Equal("Likes per videos", Txt("LikesGetLang.mainName"));
         Assert.Equal("Take it", Txt("StoryLang.nuggetB"));
         Assert.Equal("Dig", Txt("Lang.clickerText"));
-        Do("Click.wash on", "Click.ClickerTextWnenProcessStop");
+        string printed = Printed(() => Do("Click.wash on", "Click.ClickerTextWnenProcessStop"));
         Assert.Equal("Pan", Txt("Lang.clickerText"));
-        Assert.Same(Script<Lang>().clickerSprites[1], Obj("Lang.clickerImage").GetComponent<Image>().sprite);
-        Do("Lang.ClickerProcessText 2");
+        Assert.Contains("Lang.clickerImage: picture Lang.clickerSprites[1]", printed);
+        printed = Printed(() => Do("Lang.ClickerProcessText 2"));
         Assert.Equal("I'm panning...", Txt("Lang.clickerText"));
-        Assert.False(Obj("Lang.clickerImage").GetComponent<Image>().enabled);
+        Assert.Contains("hidden: Lang.clickerImage", printed);
     }
 
     [Fact]
     public void TheSlidersStoreTheVolumesAndTheMusicTakesItsOwn()
     {
         Load("Main");
-        Do("SoundManager.musicSlider 0.3", "SoundManager.MusicVolumeControl", "SoundManager.soundsSlider 0.4", "SoundManager.SoundsVolumeControl");
+        Do("SoundManager.musicSlider 0.3", "SoundManager.soundsSlider 0.4");
         Assert.Equal(0.3f, F("MusicVolume"));
         Assert.Equal(0.3f, Script<Music>().audioSource.volume);
         Assert.Equal(0.4f, F("SoundsVolume"));
@@ -107,10 +107,13 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void TheHostNamesWhatItDoesNotKnow()
+    public void TheHostNamesWhatItDoesNotKnowAndGoesOn()
     {
-        Load("Main");
+        Load("Season1");
         Assert.Equal("unknown script: Foo.Bar", Host.Execute("Foo.Bar"));
-        Assert.Equal("unknown method or field: MenuLang.Nope", Host.Execute("MenuLang.Nope"));
+        Assert.Equal("unknown method or field: Lang.Nope", Host.Execute("Lang.Nope"));
+        Assert.Equal("no such button: Upgrade.BuyButton[13]", Host.Execute("Upgrade.TankUpgrade 13"));
+        Assert.Equal("no such object: StoryPanel.storyPanel[13]", Host.Execute("StoryPanel.CloseStoryPanel 13"));
+        Assert.Equal("not a message panel: Clock.loserPanel", Host.Execute("close Clock.loserPanel"));
     }
 }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -40,6 +41,16 @@ public abstract class SceneTest
     protected static void Do(params string[] lines)
     {
         foreach (string line in lines) Assert.Null(Host.Execute(line));
+    }
+
+    /// <summary>What the host prints of what an action changes on screen.</summary>
+    protected static string Printed(System.Action action)
+    {
+        Host.Screen before = new Host.Screen();
+        action();
+        StringWriter output = new StringWriter();
+        before.PrintChanges(output);
+        return output.ToString();
     }
 
     protected static void Wait(float seconds)

@@ -19,9 +19,10 @@ public class ShopTests : SceneTest
         Wait(1.1f);
         Assert.False(Shown("Upgrade.Item[0]"));
         Assert.Equal(0, I("Item" + Script<Upgrade>().Item[0]));
-        Do("Upgrade.IsMoneyEnoughForBuy");
+        Assert.Contains("can't press: Upgrade.BuyButton[12]", Printed(() => Do("Upgrade.IsMoneyEnoughForBuy")));
         Assert.True(Interactable("Upgrade.BuyButton[11]"));
-        Assert.False(Interactable("Upgrade.BuyButton[12]"));
+        Assert.Equal("can't press: Upgrade.BuyButton[12]", Host.Execute("Upgrade.TankUpgrade 12"));
+        Assert.Equal(64f, F("Money"));
         Do("AdsBonus.GetAdsBonus 1");
         Wait(0.05f);
         Assert.True(Interactable("Upgrade.DiscountButton[1]"));
@@ -46,9 +47,13 @@ public class ShopTests : SceneTest
     public void TheDiscountPanelClosesAfterFiveDiscounts()
     {
         Load("Season1");
-        for (int i = 0; i < 4; i++) Do("Upgrade.GetDiscount 2");
-        Assert.True(Shown("Upgrade.discountPanel[2]"));
-        Do("Upgrade.GetDiscount 2");
+        for (int i = 0; i < 5; i++)
+        {
+            Assert.True(Shown("Upgrade.discountPanel[2]"));
+            Do("AdsBonus.GetAdsBonus 1");
+            Wait(0.05f);
+            Do("Upgrade.GetDiscount 2");
+        }
         Assert.False(Shown("Upgrade.discountPanel[2]"));
         Assert.Equal(6f * 0.9f * 0.9f * 0.9f * 0.9f * 0.9f, F("DigPrice2"), 4);
         Load("Season1");
@@ -67,6 +72,8 @@ public class ShopTests : SceneTest
         Assert.Equal(15, I("MinGold"));
         Assert.Equal(10f, F("PanVolUpgrade"));
         Assert.Equal("10", Txt("WPUpgrade.washText"));
+        Do("AdsBonus.GetAdsBonus 3");
+        Wait(0.05f);
         Do("WPUpgrade.GetPanDiscount 0");
         Assert.Equal(1.8f, F("PanPrice0"));
         Wait(1.1f);
@@ -79,8 +86,9 @@ public class ShopTests : SceneTest
         Load("Season1", "PanVolUpgrade", 10f);
         Do("WPUpgrade.PanDoubleVolUpgrade 12");
         Assert.Equal(20f, F("PanVolUpgrade"));
+        Load("Season1", "PanVolUpgrade", 15f);
         Do("WPUpgrade.PanDoubleVolUpgrade 12");
-        Assert.Equal(20f, F("PanVolUpgrade"));
+        Assert.Equal(15f, F("PanVolUpgrade"));
     }
 
     [Fact]
@@ -90,6 +98,8 @@ public class ShopTests : SceneTest
         Do("RatingUpgrade.IsMoneyEnoughForRatingBuy", "RatingUpgrade.IsRatingItemActive", "RatingUpgrade.RatingUpgrades 0");
         Assert.Equal(0.4f, F("RatingUpgrade"), 4);
         Assert.Equal(97f, F("Money"));
+        Do("AdsBonus.GetAdsBonus 8");
+        Wait(0.05f);
         Do("RatingUpgrade.GetRatingDiscount 1", "RatingUpgrade.PriceText");
         Assert.Equal("4.50", Txt("RatingUpgrade.ratingPriceText[1]"));
         Wait(1.1f);
@@ -103,6 +113,8 @@ public class ShopTests : SceneTest
         Do("RelaxUpgrade.IsMoneyEnoughForRelaxBuy", "RelaxUpgrade.IsRelaxItemActive", "RelaxUpgrade.RestUpgrade 0", "RelaxUpgrade.EnduranceUpgrade 2");
         Assert.Equal(7.6f, F("RestUpgrade"), 4);
         Assert.Equal(34f, F("EnduranceUpgrade"));
+        Do("AdsBonus.GetAdsBonus 4");
+        Wait(0.05f);
         Do("RelaxUpgrade.GetRelaxDiscount 0", "RelaxUpgrade.PriceText");
         Assert.Equal("2.70", Txt("RelaxUpgrade.relaxPriceText[0]"));
     }
@@ -131,6 +143,9 @@ public class ShopTests : SceneTest
         Assert.Equal(1, I("RidingActive"));
         Assert.Equal(35f, F("Money"));
         Assert.True(Shown("LikesUpgrade.rentRidingRestPanel"));
+        Assert.Equal("can't press: LikesUpgrade.likeBuyButton[4]", Host.Execute("LikesUpgrade.RidingActive 4"));
+        Do("AdsBonus.GetAdsBonus 9");
+        Wait(0.05f);
         Do("LikesUpgrade.GetLikeDiscount 0");
         Assert.Equal(18f, F("LikePrice0"));
     }
@@ -157,10 +172,11 @@ public class ShopTests : SceneTest
         Wait(0.05f);
         Assert.True(Interactable("GiftUpgrade.giftGetButton[4]"));
         Assert.False(Interactable("GiftUpgrade.AdsDiscountButton"));
-        Do("GiftUpgrade.SkillUpgrade 4", "GiftUpgrade.GetGift", "GiftUpgrade.Energetic");
+        Do("GiftUpgrade.SkillUpgrade 4", "GiftUpgrade.Energetic");
         Assert.Equal(5f, F("SkillGift"));
         Assert.Equal(8, I("EnergeticSize"));
-        Assert.False(Interactable("GiftUpgrade.giftGetButton[4]"));
+        Assert.Equal("can't press: GiftUpgrade.giftGetButton[0]", Host.Execute("GiftUpgrade.DigUpgrade 0"));
+        Assert.Equal(10f, F("DigGift"));
         Do("Click.OnClick");
         Wait(4.1f);
         Assert.Equal(0.1f, F("Exp"), 4);

@@ -17,6 +17,7 @@ public class WorkTests : SceneTest
         Assert.Equal(49.999f, F("Earth"), 3);
         Assert.Equal("1.00", Txt("Click.tankText"));
         Assert.True(Shown("Click.affirmationPanel"));
+        Assert.Equal("can't press: Click.clicker", Host.Execute("Click.OnClick"));
         Wait(4.1f);
         Assert.Equal(10f, F("TankPerc"), 3);
         Assert.Equal(0.02f, F("Exp"), 4);
@@ -86,6 +87,8 @@ public class WorkTests : SceneTest
         Wait(7.5f);
         Assert.InRange(F("Gold"), 1f, 3.01f);
         Assert.True(Shown("Rand.nuggetPanel"));
+        Do("close Rand.nuggetPanel");
+        Assert.False(Shown("Rand.nuggetPanel"));
         Assert.Equal(F("Gold").ToString("000.0000"), Txt("Click.goldText"));
     }
 
@@ -133,7 +136,7 @@ public class WorkTests : SceneTest
     {
         Load("Season1", "Gold", 1f);
         PlayerPrefs.SetInt("GoldCost", 42);
-        Do("Click.GoldCost", "Click.Slider", "Click.slider 0.5", "Click.Slider", "Click.sale on", "Click.OnClick");
+        Do("Click.GoldCost", "Click.Slider", "Click.slider 0.5", "Click.sale on", "Click.OnClick");
         Assert.Equal("42", Txt("Click.goldCostText"));
         Assert.Equal(21f, F("Money"));
         Assert.Equal(0.5f, F("Gold"));
