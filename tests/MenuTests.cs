@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class MenuTests : SceneTest
