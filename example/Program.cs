@@ -50,8 +50,8 @@ public static class Host
         }
         if (words[0] == "close")
         {
-            if (words.Length != 2 || !Scenes.MessagePanels.Contains(words[1])) return "not a message panel: " + string.Join(" ", words.Skip(1));
-            GameObject panel = Find(words[1]);
+            GameObject panel = words.Length == 2 && Scenes.MessagePanels.Contains(words[1]) ? Find(words[1]) : null;
+            if (panel == null) return "not a message panel: " + string.Join(" ", words.Skip(1));
             if (!IsShown(panel)) return "can't press: close " + words[1];
             panel.SetActive(false);
             return null;
@@ -124,7 +124,7 @@ public static class Host
         script.GetType().GetMethod(parts[1]).Invoke(script, null);
     }
 
-    static GameObject Find(string name)
+    public static GameObject Find(string name)
     {
         return EngineLoop.Objects.LastOrDefault(go => go.name == name);
     }

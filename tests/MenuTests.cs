@@ -108,6 +108,8 @@ public class MenuTests : SceneTest
     [Fact]
     public void TheHostNamesWhatItDoesNotKnowAndGoesOn()
     {
+        Load("Main");
+        Assert.Equal("not a message panel: Rand.nuggetPanel", Host.Execute("close Rand.nuggetPanel"));
         Load("Season1");
         Assert.Equal("unknown script: Foo.Bar", Host.Execute("Foo.Bar"));
         Assert.Equal("unknown method or field: Lang.Nope", Host.Execute("Lang.Nope"));
