@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -223,7 +222,7 @@ public static class Scenes
         foreach (GameObject go in EngineLoop.Objects)
         {
             string holder = Entry(Holders, go.name);
-            if (holder != null) go.transform.SetParent(EngineLoop.Objects.Last(h => h.name == holder).transform);
+            if (holder != null) go.transform.SetParent(Host.Find(holder).transform);
         }
         AsBuilt = new Host.Screen();
         // The four modes of the clicker are one toggle group, digging on.
