@@ -140,6 +140,8 @@ public static class Scenes
         { "LikesUpgrade.likeBuyButton[3]", "LikesUpgrade.rentShotingGetPanel" },
         { "LikesUpgrade.likeBuyButton[4]", "LikesUpgrade.rentRidingGetPanel" },
         { "LikesUpgrade.likeDiscountButton[i]", "LikesUpgrade.likeDiscountPanel[i]" },
+        { "LikesUpgrade.likeDiscountPanel[3]", "LikesUpgrade.rentShotingGetPanel" },
+        { "LikesUpgrade.likeDiscountPanel[4]", "LikesUpgrade.rentRidingGetPanel" },
         { "GiftUpgrade.giftGetButton[i]", "GiftUpgrade.giftItem[i]" },
         { "ExpUp.expBuyButton[i]", "ExpUp.pricePanel[i]" }, { "ExpUp.pricePanel[i]", "ExpUp.expItem[i]" },
         { "Staff.staffBuyButton[i]", "Staff.pricePanel[i]" }, { "Staff.pricePanel[i]", "Staff.staffItem[i]" },

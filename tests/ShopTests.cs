@@ -138,6 +138,7 @@ public class ShopTests : SceneTest
         Assert.Equal("23:57", Txt("LikesUpgrade.shootingRentText"));
         Do("AdsBonus.GetAdsBonus 9");
         Wait(0.05f);
+        Assert.Equal("can't press: LikesUpgrade.likeDiscountButton[3]", Host.Execute("LikesUpgrade.GetShootingRentLikeDiscount"));
         Assert.True(Interactable("LikesUpgrade.likeDiscountButton[4]"));
         Do("LikesUpgrade.GetRidingRentLikeDiscount");
         Assert.Equal(1, I("RidingActive"));
