@@ -102,6 +102,7 @@ public static class Scenes
         "LikesUpgrade.likeDiscountButton[3]: LikesUpgrade.GetShootingRentLikeDiscount",
         "LikesUpgrade.likeDiscountButton[4]: LikesUpgrade.GetRidingRentLikeDiscount",
         "GiftUpgrade.giftGetButton[i]: GiftUpgrade.DigUpgrade, GiftUpgrade.PanUpgrade, GiftUpgrade.EnduranceUpgrade, GiftUpgrade.RestUpgrade, GiftUpgrade.SkillUpgrade",
+        "GiftUpgrade.giftGetButton[5]: GiftUpgrade.Energetic",
         "ExpUp.expBuyButton[i]: ExpUp.DigUpgrade, ExpUp.PanUpgrade, ExpUp.MinGoldUpgrade, ExpUp.MaxGoldUpgrade, ExpUp.EnduranceUpgrade, ExpUp.RestUpgrade, " +
             "ExpUp.SkillUpgrade, ExpUp.DiggerUpgrade, ExpUp.DigAutoPan, ExpUp.PanAutoDig, ExpUp.AffirmationSkill, ExpUp.CharismaUpgrade, ExpUp.LassoUpgrade, " +
             "ExpUp.ShootingUpgrade, ExpUp.RidingUpgrade, ExpUp.VideoNeedTimeUpgrade, ExpUp.RentTimeUpgrade, ExpUp.LikesPriceDecrease",
@@ -122,6 +123,7 @@ public static class Scenes
         { "GiftUpgrade.EnduranceUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
         { "GiftUpgrade.RestUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
         { "GiftUpgrade.SkillUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
+        { "GiftUpgrade.Energetic", new[] { "*", "GiftUpgrade.GetGift" } },
         { "StoryPanel.CloseStoryPanel", new[] { "*", "hide StoryPanel.storyPanel[i]" } },
         { "Clock.JoeReturnGold", new[] { "*", "hide Clock.JoeGoBackPanel" } },
         { "WPUpgrade.PanBonusReturn", new[] { "*", "hide Clock.nowashPanel" } }

@@ -169,14 +169,20 @@ public class ShopTests : SceneTest
     public void ACouponOpensTheGiftsAndEachGiftIsStoredAndRead()
     {
         Load("Season1");
-        Do("GiftUpgrade.IsGiftItemActive", "AdsBonus.GetAdsBonus 5");
+        Do("GiftUpgrade.IsGiftItemActive", "GiftUpgrade.IsGiftGetButtonActive");
+        Assert.Equal("can't press: GiftUpgrade.giftGetButton[5]", Host.Execute("GiftUpgrade.Energetic"));
+        Do("AdsBonus.GetAdsBonus 5");
         Wait(0.05f);
         Assert.True(Interactable("GiftUpgrade.giftGetButton[4]"));
         Assert.False(Interactable("GiftUpgrade.AdsDiscountButton"));
-        Do("GiftUpgrade.SkillUpgrade 4", "GiftUpgrade.Energetic");
+        Do("GiftUpgrade.SkillUpgrade 4");
         Assert.Equal(5f, F("SkillGift"));
-        Assert.Equal(8, I("EnergeticSize"));
         Assert.Equal("can't press: GiftUpgrade.giftGetButton[0]", Host.Execute("GiftUpgrade.DigUpgrade 0"));
+        Do("AdsBonus.GetAdsBonus 5");
+        Wait(0.05f);
+        Do("GiftUpgrade.Energetic");
+        Assert.Equal(8, I("EnergeticSize"));
+        Assert.Equal(0, I("AdsBonusDiscount"));
         Assert.Equal(10f, F("DigGift"));
         Do("Click.OnClick");
         Wait(4.1f);
