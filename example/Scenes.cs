@@ -81,7 +81,7 @@ public static class Scenes
         "Click.affirmationPanel", "Click.affirmationLevelPanel", "Click.aClicker", "Click.tirednessPanel",
         "Click.sleepButton", "Click.energyButton", "Click.zombiePanel", "Clock.loserPanel", "Clock.nowashPanel",
         "Clock.JoeGoPanel", "Clock.JoeGoBackPanel", "Aims.nextSeasonPanel", "Aims.threeAimsPanel", "Aims.rentPanel",
-        "Aims.loserExitButton", "Staff.diggerPanel", "Rand.nuggetPanel", "Rand.crashPanel", "LikesUpgrade.rentStopImage"
+        "Aims.loserExitButton", "Staff.diggerPanel", "Staff.pricePanel[0]", "Rand.nuggetPanel", "Rand.crashPanel", "LikesUpgrade.rentStopImage"
     };
 
     // The scene's buttons and the methods that each runs when pressed; "[i]" is the method's int

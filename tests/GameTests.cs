@@ -7,8 +7,11 @@ public class GameTests : SceneTest
     [Fact]
     public void JoeDigsByHimselfOnceHired()
     {
-        Load("Season1", "Money", 150f, "AimCount", 3);
-        Do("Staff.IsWorkerEnable", "Staff.PriceText", "Staff.IsMoneyEnoughForStaffBuy", "Staff.GetDigger 0");
+        Load("Season1", "Money", 150f, "AimCount", 2);
+        Do("Staff.IsWorkerEnable", "Staff.PriceText", "Staff.IsMoneyEnoughForStaffBuy");
+        Assert.Equal("can't press: Staff.staffBuyButton[0]", Host.Execute("Staff.GetDigger 0"));
+        PlayerPrefs.SetInt("AimCount", 3);
+        Do("Staff.IsWorkerEnable", "Staff.GetDigger 0");
         Assert.True(Shown("Staff.pricePanel[0]"));
         Assert.Equal("On", PlayerPrefs.GetString("Digger"));
         Assert.Equal(8, I("NextPay"));
