@@ -54,6 +54,7 @@ public static class Host
             if (panel == null) return "not a message panel: " + string.Join(" ", words.Skip(1));
             if (!IsShown(panel)) return "can't press: close " + words[1];
             panel.SetActive(false);
+            foreach (string step in Scenes.Runs.GetValueOrDefault("close " + words[1], new string[0])) Run(step);
             return null;
         }
         string[] parts = words[0].Split('.');
@@ -116,12 +117,13 @@ public static class Host
         return type == null ? null : UnityEngine.Object.FindObjectOfType(type) as MonoBehaviour;
     }
 
-    // Runs "Script.Method", one with no argument, as the same press runs it.
-    static void Run(string name)
+    // Runs "Script.Method [int]" as the same press runs it.
+    static void Run(string step)
     {
-        string[] parts = name.Split('.');
+        string[] words = step.Split(' ');
+        string[] parts = words[0].Split('.');
         MonoBehaviour script = Script(parts[0]);
-        script.GetType().GetMethod(parts[1]).Invoke(script, null);
+        script.GetType().GetMethod(parts[1]).Invoke(script, words.Length == 2 ? new object[] { int.Parse(words[1]) } : null);
     }
 
     public static GameObject Find(string name)

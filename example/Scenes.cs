@@ -115,6 +115,7 @@ public static class Scenes
     };
 
     // What a press runs where it is more than the typed method ("*"), in order; "hide X" hides X.
+    // A message panel's close button runs its steps after the panel hides.
     public static readonly Dictionary<string, string[]> Runs = new Dictionary<string, string[]>
     {
         { "GiftUpgrade.EnergeticDrink", new[] { "Clock.StopRelaxTimer", "*" } },
@@ -125,7 +126,8 @@ public static class Scenes
         { "GiftUpgrade.SkillUpgrade", new[] { "*", "GiftUpgrade.GetGift" } },
         { "GiftUpgrade.Energetic", new[] { "*", "GiftUpgrade.GetGift" } },
         { "StoryPanel.CloseStoryPanel", new[] { "*", "hide StoryPanel.storyPanel[i]" } },
-        { "Clock.JoeReturnGold", new[] { "*", "hide Clock.JoeGoBackPanel" } },
+        { "Clock.JoeReturnGold", new[] { "*", "hide Clock.JoeGoBackPanel", "Staff.HandleStaffItemActive 0" } },
+        { "close Staff.diggerPanel", new[] { "Staff.HandleStaffItemActive 0" } },
         { "WPUpgrade.PanBonusReturn", new[] { "*", "hide Clock.nowashPanel" } }
     };
 

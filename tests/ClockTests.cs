@@ -168,6 +168,7 @@ public class ClockTests : SceneTest
     public void JoeTakesTheGoldAndBringsItBack()
     {
         Load("Season1", "AimCount", 4, "Digger", "On", "Gold", 100f, "Hour", 7);
+        PlayerPrefs.SetInt("StaffItem" + Script<Staff>().staffItem[0], 0);
         Assert.True(Shown("Clock.JoeGoPanel"));
         Do("close Clock.JoeGoPanel");
         Assert.Equal(0f, F("Gold"));
@@ -180,6 +181,8 @@ public class ClockTests : SceneTest
         Assert.False(Shown("Clock.JoeGoBackPanel"));
         Assert.Equal(150f, F("Gold"));
         Assert.Equal(100f, F("Money"));
+        Do("Staff.IsStaffItemActive", "Staff.IsWorkerEnable", "Staff.IsMoneyEnoughForStaffBuy", "Staff.GetDigger 0");
+        Assert.Equal("On", PlayerPrefs.GetString("Digger"));
     }
 
     [Fact]

@@ -24,7 +24,9 @@ public class GameTests : SceneTest
     [Fact]
     public void OnPayDayJoeIsPaidOrLeaves()
     {
-        Load("Season1", "Digger", "On", "NextPay", 1, "Money", 130f);
+        Load("Season1", "Money", 230f, "AimCount", 3);
+        Do("Staff.IsWorkerEnable", "Staff.GetDigger 0");
+        PlayerPrefs.SetInt("NextPay", 1);
         Wait(0.05f);
         Assert.Equal(30f, F("Money"));
         Assert.Equal(8, I("NextPay"));
@@ -36,6 +38,9 @@ public class GameTests : SceneTest
         Assert.Equal(30f, F("Money"));
         Do("close Staff.diggerPanel");
         Assert.False(Shown("Staff.diggerPanel"));
+        PlayerPrefs.SetFloat("Money", 100f);
+        Do("Staff.IsStaffItemActive", "Staff.IsMoneyEnoughForStaffBuy", "Staff.GetDigger 0");
+        Assert.Equal("On", PlayerPrefs.GetString("Digger"));
     }
 
     [Fact]
