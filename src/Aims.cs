@@ -130,6 +130,7 @@ public class Aims : MonoBehaviour
         PlayerPrefs.SetInt("AimCount", PlayerPrefs.GetInt("AimCount") + 1);
         PlayerPrefs.SetFloat("Gold", PlayerPrefs.GetFloat("Gold") - aimPrice[index]);
         PlayerPrefs.SetInt("Likes", PlayerPrefs.GetInt("Likes") - aimLikesPrice[index]);
+        IsGoldEnoughForAimBuy();
         aimItem[index].GetComponent<Animator>().enabled = true;
 
         StartCoroutine(CloseAimItem(index));

@@ -156,8 +156,8 @@ public class ExpUp : MonoBehaviour
 
     /// <summary>
     /// Turns each buy button on or off by comparing Exp with the current price. The purchase
-    /// methods do not check the balance themselves, so this must be called again after every
-    /// purchase and whenever Exp changes. Otherwise a stale enabled button lets Exp go negative.
+    /// methods do not check the balance themselves; each ends by calling this, and it must be called
+    /// again whenever Exp changes. Otherwise a stale enabled button lets Exp go negative.
     /// </summary>
     public void IsExpEnoughForBuy()
     {
@@ -182,8 +182,8 @@ public class ExpUp : MonoBehaviour
     /// <summary>
     /// The purchase methods share one order of steps: seed the saved price, apply the bonus, charge
     /// the current price, raise and round the price, save it, count the purchase, raise the level,
-    /// then check milestones. Charging has to happen before the price is raised, or the player pays
-    /// the next level's price.
+    /// check milestones, then refresh the buy buttons. Charging has to happen before the price is
+    /// raised, or the player pays the next level's price.
     /// </summary>
     public void DigUpgrade(int index)
     {
@@ -222,6 +222,7 @@ public class ExpUp : MonoBehaviour
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         // The milestone check must come after the count is raised, because it reads the new count.
         DigLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void PanUpgrade(int index)
@@ -250,6 +251,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         PanLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void MinGoldUpgrade(int index)
@@ -280,6 +282,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         MinGoldLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void MaxGoldUpgrade(int index)
@@ -309,6 +312,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         MaxGoldLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void EnduranceUpgrade(int index)
@@ -343,6 +347,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         EnduranceLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void RestUpgrade(int index)
@@ -375,6 +380,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         RestLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void SkillUpgrade(int index)
@@ -403,6 +409,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         SkillLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void DiggerUpgrade(int index) 
@@ -435,6 +442,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         DiggerLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void DigAutoPan(int index)
@@ -463,6 +471,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         DigAutoPanLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void PanAutoDig(int index)
@@ -491,6 +500,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         PanAutoDigLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void AffirmationSkill(int index)
@@ -526,6 +536,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         AffirmationSkillLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void CharismaUpgrade(int index)
@@ -557,6 +568,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         CharismaLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void LassoUpgrade(int index)
@@ -590,6 +602,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         LassoUpgradeLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void ShootingUpgrade(int index)
@@ -623,6 +636,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         ShootingUpgradeLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void RidingUpgrade(int index)
@@ -656,6 +670,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         RidingUpgradeLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void VideoNeedTimeUpgrade(int index)
@@ -689,6 +704,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         VideoNeedTimeUpgradeLimit(index);
+        IsExpEnoughForBuy();
     }
 
     public void RentTimeUpgrade(int index)
@@ -720,6 +736,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         RentTimeUpgradeLimit(index);
+        IsExpEnoughForBuy();
     }
 
     /// <summary>
@@ -754,6 +771,7 @@ public class ExpUp : MonoBehaviour
         PlayerPrefs.SetInt("Level" + index, PlayerPrefs.GetInt("Level" + index) + 1);
         levelText[index].text = "№ " + PlayerPrefs.GetInt("Level" + index).ToString();
         LikesPriceDecreaseUpgrade(index);
+        IsExpEnoughForBuy();
     }
 
     /// <summary>

@@ -247,6 +247,7 @@ public class LikesUpgrade : MonoBehaviour
 
         PlayerPrefs.SetInt("ShootingActive", 1);
         PlayerPrefs.SetFloat("Money", PlayerPrefs.GetFloat("Money") - likePrice[index]);
+        IsMoneyEnoughForLikeBuy();
         m_likesGet.IsShootingActive();
 
         ShootingRentOrGetPanel();
@@ -258,6 +259,7 @@ public class LikesUpgrade : MonoBehaviour
 
         PlayerPrefs.SetInt("RidingActive", 1);
         PlayerPrefs.SetFloat("Money", PlayerPrefs.GetFloat("Money") - likePrice[index]);
+        IsMoneyEnoughForLikeBuy();
         m_likesGet.IsRidingActive();
 
         RidingRentOrGetPanel();
@@ -390,6 +392,7 @@ public class LikesUpgrade : MonoBehaviour
         // Turns off the Button component rather than interactable, so later interactable refreshes
         // cannot re-arm the button during the animation.
         likeBuyButton[index].GetComponent<Button>().enabled = false;
+        IsMoneyEnoughForLikeBuy();
         yield return new WaitForSeconds(1);
         likeItem[index].SetActive(false);
         PlayerPrefs.SetInt("LikeItem" + likeItem[index], 0);

@@ -198,6 +198,7 @@ public class RatingUpgrade : MonoBehaviour
         // Disables the Button component itself so the item cannot be bought again during the
         // one-second animation.
         ratingBuyButton[index].GetComponent<Button>().enabled = false;
+        IsMoneyEnoughForRatingBuy();
         // Matches the purchase animation length before hiding the item.
         yield return new WaitForSeconds(1f);
         ratingItem[index].SetActive(false);

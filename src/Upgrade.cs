@@ -243,6 +243,7 @@ public class Upgrade : MonoBehaviour
     {
         // Disabling the Button component blocks double purchase during the animation.
         BuyButton[index].GetComponent<Button>().enabled = false;
+        IsMoneyEnoughForBuy();
         yield return new WaitForSeconds(1f);
         Item[index].SetActive(false);
         // Written after the delay, so quitting within that second leaves the item unbought in

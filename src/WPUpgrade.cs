@@ -278,6 +278,7 @@ public class WPUpgrade : MonoBehaviour
         // Disabling the button at once blocks a second purchase during the one-second close
         // animation.
         panBuyButton[index].GetComponent<Button>().enabled = false;
+        IsMoneyEnoughForPanBuy();
         yield return new WaitForSeconds(1);
         panItem[index].SetActive(false);
         // The item is marked closed only after the delay, so leaving the scene earlier leaves it

@@ -46,22 +46,23 @@ public class GameTests : SceneTest
     [Fact]
     public void GoalsCostGoldAndLikesAndTheLastOneOpensTheNextSeason()
     {
-        Load("Season1", "Gold", 1f);
+        Load("Season1", "Gold", 9.5f, "Likes", 500);
         Do("Aims.IsAimItemActive", "Aims.IsGoldEnoughForAimBuy");
-        Assert.True(Interactable("Aims.aimGetButton[0]"));
-        Assert.False(Interactable("Aims.aimGetButton[1]"));
+        Assert.False(Interactable("Aims.aimGetButton[2]"));
         Assert.False(Shown("Aims.aimItem[5]"));
+        Do("Aims.AimCompleted 1");
+        Assert.Equal("can't press: Aims.aimGetButton[0]", Host.Execute("Aims.AimCompleted 0"));
         PlayerPrefs.SetFloat("Gold", 500f);
         PlayerPrefs.SetInt("Likes", 10000);
-        Do("Aims.IsGoldEnoughForAimBuy", "Aims.AimCompleted 0", "Aims.AimCompleted 1", "Aims.AimCompleted 2");
+        Do("Aims.IsGoldEnoughForAimBuy", "Aims.AimCompleted 0", "Aims.AimCompleted 2");
         Wait(1.1f);
         Assert.True(Shown("Aims.threeAimsPanel"));
         Assert.False(Shown("Aims.aimItem[0]"));
         Do("Aims.AimCompleted 3", "Aims.AimCompleted 4");
         Wait(1.1f);
         Assert.Equal(5, I("AimCount"));
-        Assert.Equal(100f, F("Gold"));
-        Assert.Equal(750, I("Likes"));
+        Assert.Equal(109f, F("Gold"));
+        Assert.Equal(1250, I("Likes"));
         Assert.True(Shown("Aims.nextSeasonPanel"));
         Assert.Same(Script<Music>().tracks[2], Script<Music>().audioSource.clip);
         Load("Season1");

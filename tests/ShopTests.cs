@@ -9,7 +9,8 @@ public class ShopTests : SceneTest
         Load("Season1", "Money", 100f);
         Do("Upgrade.PriceText", "Upgrade.IsMoneyEnoughForBuy", "Upgrade.IsItemActive");
         Assert.Equal("2.00", Txt("Upgrade.priceText[0]"));
-        Do("Upgrade.DigUpgrade 0", "Upgrade.ScoopUpgrade 2", "Upgrade.TankUpgrade 3", "Upgrade.MaxGoldUpgrade 6");
+        string printed = Printed(() => Do("Upgrade.DigUpgrade 0", "Upgrade.ScoopUpgrade 2", "Upgrade.TankUpgrade 3", "Upgrade.MaxGoldUpgrade 6"));
+        Assert.Contains("can't press: Upgrade.BuyButton[12]", printed);
         Assert.Equal(0.012f, F("DigUpgrade"));
         Assert.Equal(0.0025f, F("ScoopUpgrade"));
         Assert.Equal("2.5", Txt("Upgrade.scoopText"));
@@ -19,7 +20,6 @@ public class ShopTests : SceneTest
         Wait(1.1f);
         Assert.False(Shown("Upgrade.Item[0]"));
         Assert.Equal(0, I("Item" + Script<Upgrade>().Item[0]));
-        Assert.Contains("can't press: Upgrade.BuyButton[12]", Printed(() => Do("Upgrade.IsMoneyEnoughForBuy")));
         Assert.True(Interactable("Upgrade.BuyButton[11]"));
         Assert.Equal("can't press: Upgrade.BuyButton[12]", Host.Execute("Upgrade.TankUpgrade 12"));
         Assert.Equal(64f, F("Money"));
@@ -37,7 +37,7 @@ public class ShopTests : SceneTest
     [Fact]
     public void ASmallerScoopOrTankAfterABiggerOneChangesNothing()
     {
-        Load("Season1", "Money", 100f);
+        Load("Season1", "Money", 200f);
         Do("Upgrade.ScoopUpgrade 10", "Upgrade.ScoopUpgrade 2", "Upgrade.TankUpgrade 9", "Upgrade.TankUpgrade 3");
         Assert.Equal(0.005f, F("ScoopUpgrade"));
         Assert.Equal(50f, F("TankUpgrade"));
@@ -67,17 +67,19 @@ public class ShopTests : SceneTest
         Load("Season1", "Money", 100f);
         Do("WPUpgrade.PriceText", "WPUpgrade.IsMoneyEnoughForPanBuy", "WPUpgrade.IsPanItemActive");
         Assert.True(Interactable("WPUpgrade.panBuyButton[0]"));
-        Do("WPUpgrade.PanUpgrade 0", "WPUpgrade.PanVolUpgrade 3", "WPUpgrade.MinGoldUpgrade 5", "WPUpgrade.PanDoubleVolUpgrade 12");
+        Do("WPUpgrade.PanUpgrade 0", "WPUpgrade.PanVolUpgrade 3", "WPUpgrade.MinGoldUpgrade 5");
+        Assert.Equal("can't press: WPUpgrade.panBuyButton[12]", Host.Execute("WPUpgrade.PanDoubleVolUpgrade 12"));
+        Assert.Equal(75f, F("Money"));
         Assert.Equal(0.0036f, F("PanUpgrade"));
         Assert.Equal(15, I("MinGold"));
-        Assert.Equal(10f, F("PanVolUpgrade"));
-        Assert.Equal("10", Txt("WPUpgrade.washText"));
+        Assert.Equal(2.5f, F("PanVolUpgrade"));
+        Assert.Equal("2.5", Txt("WPUpgrade.washText"));
         Do("AdsBonus.GetAdsBonus 3");
         Wait(0.05f);
         Do("WPUpgrade.GetPanDiscount 0");
         Assert.Equal(1.8f, F("PanPrice0"));
         Wait(1.1f);
-        Assert.False(Shown("WPUpgrade.panItem[12]"));
+        Assert.False(Shown("WPUpgrade.panItem[3]"));
     }
 
     [Fact]
@@ -94,10 +96,11 @@ public class ShopTests : SceneTest
     [Fact]
     public void TheRatingShopRaisesTheHourlyRating()
     {
-        Load("Season1", "Money", 100f);
+        Load("Season1", "Money", 10f);
         Do("RatingUpgrade.IsMoneyEnoughForRatingBuy", "RatingUpgrade.IsRatingItemActive", "RatingUpgrade.RatingUpgrades 0");
         Assert.Equal(0.4f, F("RatingUpgrade"), 4);
-        Assert.Equal(97f, F("Money"));
+        Assert.Equal("can't press: RatingUpgrade.ratingBuyButton[3]", Host.Execute("RatingUpgrade.RatingUpgrades 3"));
+        Assert.Equal(7f, F("Money"));
         Do("AdsBonus.GetAdsBonus 8");
         Wait(0.05f);
         Do("RatingUpgrade.GetRatingDiscount 1", "RatingUpgrade.PriceText");
@@ -109,10 +112,12 @@ public class ShopTests : SceneTest
     [Fact]
     public void TheWorkAndRestShopShortensRestAndRaisesEndurance()
     {
-        Load("Season1", "Money", 100f);
+        Load("Season1", "Money", 12f);
         Do("RelaxUpgrade.IsMoneyEnoughForRelaxBuy", "RelaxUpgrade.IsRelaxItemActive", "RelaxUpgrade.RestUpgrade 0", "RelaxUpgrade.EnduranceUpgrade 2");
         Assert.Equal(7.6f, F("RestUpgrade"), 4);
         Assert.Equal(34f, F("EnduranceUpgrade"));
+        Assert.Equal("can't press: RelaxUpgrade.relaxBuyButton[1]", Host.Execute("RelaxUpgrade.RestUpgrade 1"));
+        Assert.Equal(1f, F("Money"));
         Do("AdsBonus.GetAdsBonus 4");
         Wait(0.05f);
         Do("RelaxUpgrade.GetRelaxDiscount 0", "RelaxUpgrade.PriceText");
@@ -122,18 +127,21 @@ public class ShopTests : SceneTest
     [Fact]
     public void TheLikesShopWidensLikesSellsTheLassoAndRentsByMoneyOrCoupon()
     {
-        Load("Season1", "Money", 100f);
-        Do("LikesUpgrade.PriceText", "LikesUpgrade.IsLikeItemActive", "LikesUpgrade.ShootingLikeUpgrades 0", "LikesUpgrade.RidingLikeUpgrades 2");
+        Load("Season1", "Money", 58f);
+        string printed = Printed(() => Do("LikesUpgrade.PriceText", "LikesUpgrade.IsLikeItemActive", "LikesUpgrade.ShootingLikeUpgrades 0", "LikesUpgrade.RidingLikeUpgrades 2"));
+        Assert.Contains("can't press: LikesUpgrade.likeBuyButton[1]", printed);
         Assert.Equal(6, I("MinShootingLikeUpgrade"));
         Assert.Equal(16, I("MaxShootingLikeUpgrade"));
         Assert.Equal(21, I("MaxRidingLikeUpgrade"));
-        Do("LikesUpgrade.LassoActive 1");
-        Assert.Equal(1, I("LassoActive"));
-        Assert.True(Shown("LikesGet.videoPanel[0]"));
         Do("LikesUpgrade.IsShootingRentButtonActive 3", "LikesUpgrade.ShootingActive 3");
-        Assert.Equal(35f, F("Money"));
+        Assert.Equal(3f, F("Money"));
+        Assert.Equal("can't press: LikesUpgrade.likeBuyButton[4]", Host.Execute("LikesUpgrade.RidingActive 4"));
         Assert.True(Shown("LikesUpgrade.rentShootingRestPanel"));
         Assert.True(Shown("LikesGet.videoPanel[1]"));
+        PlayerPrefs.SetFloat("Money", 10f);
+        Do("LikesUpgrade.IsMoneyEnoughForLikeBuy", "LikesUpgrade.LassoActive 1");
+        Assert.Equal(1, I("LassoActive"));
+        Assert.True(Shown("LikesGet.videoPanel[0]"));
         Wait(0.3f);
         Assert.Equal("23:57", Txt("LikesUpgrade.shootingRentText"));
         Do("AdsBonus.GetAdsBonus 9");
@@ -142,7 +150,7 @@ public class ShopTests : SceneTest
         Assert.True(Interactable("LikesUpgrade.likeDiscountButton[4]"));
         Do("LikesUpgrade.GetRidingRentLikeDiscount");
         Assert.Equal(1, I("RidingActive"));
-        Assert.Equal(35f, F("Money"));
+        Assert.Equal(0f, F("Money"));
         Assert.True(Shown("LikesUpgrade.rentRidingRestPanel"));
         Assert.Equal("can't press: LikesUpgrade.likeBuyButton[4]", Host.Execute("LikesUpgrade.RidingActive 4"));
         Do("AdsBonus.GetAdsBonus 9");
@@ -201,6 +209,7 @@ public class ShopTests : SceneTest
         Assert.Equal(0.003f, F("DigUpgrade"));
         Assert.Equal(46, I("VideoNeedTime"));
         Assert.Equal(4f, F("Exp"), 4);
+        Assert.Equal("can't press: ExpUp.expBuyButton[7]", Host.Execute("ExpUp.DiggerUpgrade 7"));
         Assert.Equal("1.80", Txt("ExpUp.expTextPrice[0]"));
         Assert.Equal("№ 2", Txt("ExpUp.levelText[0]"));
     }
