@@ -43,7 +43,7 @@ public class Click : MonoBehaviour
     // Текст процента загруженности бака
     public Text tankText;
     // Текст процента загруженности ведра
-    private Text pailText;
+    public Text pailText;
     // Текст процента очистки шлиха
     public Text panText;
     // Текст процента очистки шлиха при уменьшении его
@@ -975,11 +975,9 @@ public class Click : MonoBehaviour
             float pailr = screenIndex * 100f / m_pail;
             // The pail gains a thousandth of the tank-scale percent. For example, 1 × 100 / 10 /
             // 1000 gives 0.01% per tick.
-            m_pailPerc = m_pailPerc + pailr / 1000f;
+            m_pailPerc = PlayerPrefs.GetFloat("PailPerc") + pailr / 1000f;
             if (m_pailPerc > 100)
             {
-                // pailText is never assigned in this class, so this line throws unless some other
-                // code sets it.
                 m_pailPerc = 100;
             }
 
