@@ -169,11 +169,10 @@ public class Aims : MonoBehaviour
 
     private IEnumerator CloseAimItem(int index)
     {
-        // The wait lets the item's animation play before the item is hidden and its flag is
-        // cleared.
+        PlayerPrefs.SetInt("AimItem" + aimItem[index], 0);
+        // The wait lets the item's animation play before the item is hidden.
         yield return new WaitForSeconds(1);
         aimItem[index].SetActive(false);
-        PlayerPrefs.SetInt("AimItem" + aimItem[index], 0);
         ThreeAimsCompleted();
         if (IsAllAimCompleted())
         {

@@ -782,6 +782,7 @@ public class ExpUp : MonoBehaviour
     IEnumerator CloseExpItem(int index)
     {
         expBuyButton[index].GetComponent<Button>().enabled = false;
+        PlayerPrefs.SetInt("ExpItem" + expItem[index], 0);
 
         yield return new WaitForSeconds(1f);
 
@@ -792,9 +793,6 @@ public class ExpUp : MonoBehaviour
         yield return new WaitForSeconds(1f);
 
         expItem[index].SetActive(false);
-        // The closed state is saved only after both waits. If the scene unloads before then, the
-        // item comes back next time with its count already at the maximum.
-        PlayerPrefs.SetInt("ExpItem" + expItem[index], 0);
     }
 
     /// <summary>

@@ -198,8 +198,8 @@ public class GiftUpgrade : MonoBehaviour
 
     private IEnumerator CloseGiftItem(int index)
     {
+        PlayerPrefs.SetInt("Item" + giftItem[index], 0);
         yield return new WaitForSeconds(1);
         giftItem[index].SetActive(false);
-        PlayerPrefs.SetInt("Item" + giftItem[index], 0);
     }
 }

@@ -393,9 +393,9 @@ public class LikesUpgrade : MonoBehaviour
         // cannot re-arm the button during the animation.
         likeBuyButton[index].GetComponent<Button>().enabled = false;
         IsMoneyEnoughForLikeBuy();
+        PlayerPrefs.SetInt("LikeItem" + likeItem[index], 0);
         yield return new WaitForSeconds(1);
         likeItem[index].SetActive(false);
-        PlayerPrefs.SetInt("LikeItem" + likeItem[index], 0);
     }
 
     private IEnumerator ShootingRentRestTime()

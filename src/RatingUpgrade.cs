@@ -199,9 +199,9 @@ public class RatingUpgrade : MonoBehaviour
         // one-second animation.
         ratingBuyButton[index].GetComponent<Button>().enabled = false;
         IsMoneyEnoughForRatingBuy();
+        PlayerPrefs.SetInt("RatingItem" + ratingItem[index], 0);
         // Matches the purchase animation length before hiding the item.
         yield return new WaitForSeconds(1f);
         ratingItem[index].SetActive(false);
-        PlayerPrefs.SetInt("RatingItem" + ratingItem[index], 0);
     }
 }

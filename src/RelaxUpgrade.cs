@@ -210,9 +210,9 @@ public class RelaxUpgrade : MonoBehaviour
         // Stops repeat purchases while the item plays its one-second animation.
         relaxBuyButton[index].GetComponent<Button>().enabled = false;
         IsMoneyEnoughForRelaxBuy();
-        yield return new WaitForSeconds(1f);
-        relaxItem[index].SetActive(false);
         // Saving 0 keeps the item hidden on later loads via IsRelaxItemActive.
         PlayerPrefs.SetInt("RelaxItem" + relaxItem[index], 0);
+        yield return new WaitForSeconds(1f);
+        relaxItem[index].SetActive(false);
     }
 }

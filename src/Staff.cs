@@ -193,9 +193,9 @@ public class Staff : MonoBehaviour
     IEnumerator CloseStaffItem(int index)
     {
         staffBuyButton[index].GetComponent<Button>().enabled = false;
-        yield return new WaitForSeconds(1f);
-        staffItem[index].SetActive(false);
         // Zero marks the item as hired, so IsStaffItemActive keeps it hidden.
         PlayerPrefs.SetInt("StaffItem" + staffItem[index], 0);
+        yield return new WaitForSeconds(1f);
+        staffItem[index].SetActive(false);
     }
 }

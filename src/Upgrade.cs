@@ -244,10 +244,8 @@ public class Upgrade : MonoBehaviour
         // Disabling the Button component blocks double purchase during the animation.
         BuyButton[index].GetComponent<Button>().enabled = false;
         IsMoneyEnoughForBuy();
+        PlayerPrefs.SetInt("Item" + Item[index], 0);
         yield return new WaitForSeconds(1f);
         Item[index].SetActive(false);
-        // Written after the delay, so quitting within that second leaves the item unbought in
-        // saves while money is already spent.
-        PlayerPrefs.SetInt("Item" + Item[index], 0);
     }
 }

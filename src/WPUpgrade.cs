@@ -279,10 +279,8 @@ public class WPUpgrade : MonoBehaviour
         // animation.
         panBuyButton[index].GetComponent<Button>().enabled = false;
         IsMoneyEnoughForPanBuy();
+        PlayerPrefs.SetInt("PanItem" + panItem[index], 0);
         yield return new WaitForSeconds(1);
         panItem[index].SetActive(false);
-        // The item is marked closed only after the delay, so leaving the scene earlier leaves it
-        // open.
-        PlayerPrefs.SetInt("PanItem" + panItem[index], 0);
     }
 }
