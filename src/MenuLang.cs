@@ -53,12 +53,12 @@ public class MenuLang : MonoBehaviour
         // never overwritten by the system setting.
         if (!PlayerPrefs.HasKey("Language"))
         {
-            // Ukrainian and Belarusian systems also get the Russian texts.
+            // Ukrainian and Belarusian systems also get the Russian texts, all others the English.
             if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
             {
                 PlayerPrefs.SetString("Language", "Rus");
             }
-            else if (Application.systemLanguage == SystemLanguage.English)
+            else
             {
                 PlayerPrefs.SetString("Language", "Eng");
             }

@@ -19,11 +19,11 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void AnotherSystemLanguageStoresNoneAndTheChoiceIsKept()
+    public void AnotherSystemLanguageStoresEnglishAndTheChoiceIsKept()
     {
         CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
         Load("Main");
-        Assert.False(PlayerPrefs.HasKey("Language"));
+        Assert.Equal("Eng", PlayerPrefs.GetString("Language"));
         Do("MenuLang.Rus");
         CultureInfo.CurrentUICulture = new CultureInfo("en-US");
         Load("Main");
