@@ -136,7 +136,7 @@ public class AdsBonus : MonoBehaviour, IRewardedVideoAdListener
         }
 
         expPlus.enabled = false;
-        expText.text = PlayerPrefs.GetFloat("Exp").ToString("00000.00");
+        expText.text = PlayerPrefs.GetFloat("Exp").ToString("0000.00");
         getAdsButtom.GetComponent<Button>().interactable = true;
         // Purchases are rechecked only after all the experience has been added.
         m_expUp.IsExpEnoughForBuy();
