@@ -191,7 +191,8 @@ public class Clock : MonoBehaviour {
             if (m_minutes == 60) {
                 m_minutes = 0;
                 m_hours++;
-            } else if (m_hours == 24) {
+            }
+            if (m_hours == 24) {
                 m_hours = 0;
                 m_days++;
                 day.text = m_days.ToString();
@@ -261,7 +262,8 @@ public class Clock : MonoBehaviour {
                 m_hours++;
                 // Rating grows by RatingUpgrade once per game hour.
                 RatingMinutePlus();
-            } else if (m_hours == 24) {
+            }
+            if (m_hours == 24) {
                 m_hours = 0;
                 m_days++;
                 day.text = m_days.ToString();

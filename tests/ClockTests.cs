@@ -149,7 +149,7 @@ public class ClockTests : SceneTest
     [Fact]
     public void TheNoWashEventShowsTheNextDayFromSixAndPanBonusReturnResetsThePans()
     {
-        Load("Season1", "Day", 1, "Hour", 23, "Minute", 59, "Money", 100f);
+        Load("Season1", "Day", 1, "Hour", 23, "Minute", 58, "Money", 100f);
         Do("Aims.StartNoWashEvent", "WPUpgrade.PanUpgrade 4", "WPUpgrade.MinGoldUpgrade 5", "WPUpgrade.PanVolUpgrade 3");
         Wait(89f);
         Assert.False(Shown("Clock.nowashPanel"));
