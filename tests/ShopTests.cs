@@ -91,6 +91,10 @@ public class ShopTests : SceneTest
         Load("Season1", "PanVolUpgrade", 15f);
         Do("WPUpgrade.PanDoubleVolUpgrade 12");
         Assert.Equal(15f, F("PanVolUpgrade"));
+        Load("Season1", "PanVolUpgrade", 2.5f);
+        Do("WPUpgrade.PanDoubleVolUpgrade 12");
+        Assert.Equal(10f, F("PanVolUpgrade"));
+        Assert.Equal("10", Txt("WPUpgrade.washText"));
     }
 
     [Fact]
