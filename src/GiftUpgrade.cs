@@ -78,11 +78,11 @@ public class GiftUpgrade : MonoBehaviour
     {
         // A stored 1 means an ad bonus is waiting. The gift buttons open, and the ad button closes
         // until GetGift spends the bonus.
-        int isBonus = PlayerPrefs.GetInt("AdsBonusDiscount");
+        int adsBonusDiscount = PlayerPrefs.GetInt("AdsBonusDiscount");
 
         for (int i = 0; i < giftGetButton.Length; i++)
         {
-            if (isBonus == 1)
+            if (adsBonusDiscount == 1)
             {
                 giftGetButton[i].GetComponent<Button>().interactable = true;
                 AdsDiscountButton.GetComponent<Button>().interactable = false;

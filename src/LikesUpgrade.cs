@@ -166,11 +166,11 @@ public class LikesUpgrade : MonoBehaviour
 
     public void IsLikeDiscountButtonActive()
     {
-        int isBonus = PlayerPrefs.GetInt("AdsBonusDiscount");
+        int adsBonusDiscount = PlayerPrefs.GetInt("AdsBonusDiscount");
 
         for (int i = 0; i < likeDiscountButton.Length; i++)
         {
-            if (isBonus == 1)
+            if (adsBonusDiscount == 1)
             {
                 likeDiscountButton[i].GetComponent<Button>().interactable = true;
                 likeAdsDiscountButton.GetComponent<Button>().interactable = false;

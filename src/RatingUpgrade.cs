@@ -120,10 +120,10 @@ public class RatingUpgrade : MonoBehaviour
     {
         // "AdsBonusDiscount" is shared by all three shops: 1 means one ad discount is waiting to
         // be spent, 0 means it has been used.
-        int InterstitialNumber = PlayerPrefs.GetInt("AdsBonusDiscount");
+        int adsBonusDiscount = PlayerPrefs.GetInt("AdsBonusDiscount");
         for (int i = 0; i < ratingDiscountButton.Length; i++)
         {
-            if (InterstitialNumber == 1)
+            if (adsBonusDiscount == 1)
             {
                 ratingDiscountButton[i].GetComponent<Button>().interactable = true;
                 // Only one of the two is usable at a time: either a discount is waiting to be

@@ -124,10 +124,10 @@ public class RelaxUpgrade : MonoBehaviour
 
     public void IsRelaxDiscountButtonActive()
     {
-        int InterstitialNumber = PlayerPrefs.GetInt("AdsBonusDiscount");
+        int adsBonusDiscount = PlayerPrefs.GetInt("AdsBonusDiscount");
         for (int i = 0; i < relaxDiscountButton.Length; i++)
         {
-            if (InterstitialNumber == 1)
+            if (adsBonusDiscount == 1)
             {
                 relaxDiscountButton[i].GetComponent<Button>().interactable = true;
                 // The ad button and the discount buttons are mutually exclusive, driven by the

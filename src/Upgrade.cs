@@ -130,10 +130,10 @@ public class Upgrade : MonoBehaviour
 
     public void IsDiscountButtonActive()
     {
-        int InterstitialNumber = PlayerPrefs.GetInt("AdsBonusDiscount");
+        int adsBonusDiscount = PlayerPrefs.GetInt("AdsBonusDiscount");
         for (int i = 0; i < DiscountButton.Length; i++)
         {
-            if (InterstitialNumber == 1)
+            if (adsBonusDiscount == 1)
             {
                 DiscountButton[i].GetComponent<Button>().interactable = true;
                 AdsDiscountButton.GetComponent<Button>().interactable = false;

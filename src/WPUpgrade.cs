@@ -106,13 +106,13 @@ public class WPUpgrade : MonoBehaviour
     /*Проверка наличия "доп. способа получения скидки"*/
     public void IsPanDiscountButtonActive()
     {
-        int AdsBonus = PlayerPrefs.GetInt("AdsBonusDiscount");
+        int adsBonusDiscount = PlayerPrefs.GetInt("AdsBonusDiscount");
 
         for (int i = 0; i < panDiscountButton.Length; i++)
         {
             // One banked ad bonus enables every discount button and disables the ad button;
             // spending it in GetPanDiscount flips them back.
-            if (AdsBonus == 1)
+            if (adsBonusDiscount == 1)
             {
                 panDiscountButton[i].GetComponent<Button>().interactable = true;
                 panAdsDiscountButton.GetComponent<Button>().interactable = false;
