@@ -394,17 +394,15 @@ public class Click : MonoBehaviour
             earthCountText.text = earthCount.ToString("0000.000");
 
             // Определение прогрессирования процентов, чтоб не ошибиться в вычислениях
-            // Сколько прогрессирует 1 лопата
-            float digl = m_tank;
             // Объём лопата в килограммах
-            float digr = m_scoop * 1000f;
+            float scoopKilograms = m_scoop * 1000f;
             // This is the tank percent one scoop adds. Scoop is in tonnes and tank is in
             // kilograms, so 0.001 t × 1000 = 1 kg, and 1 × 100 / 10 kg gives 10%.
-            float dig = digr * 100f / digl;
+            float scoopPercent = scoopKilograms * 100f / m_tank;
 
             // Earth is subtracted and saved right away, but the tank percent only rises over the
             // coroutine's steps.
-            StartCoroutine(Dig(dig));
+            StartCoroutine(Dig(scoopPercent));
         }
         // Если процент загруженности бака = 100, то включается промывка
         else if (m_tankPerc >= 100 && PlayerPrefs.GetInt("DigAutoPan") == 1 && earthCount >= m_scoop)
@@ -429,11 +427,11 @@ public class Click : MonoBehaviour
         {
             // This is the tank percent one pan holds. For example, a pan of 1 with a tank of 10
             // gives 10% per wash.
-            float Washl = m_pan * 100f / m_tank;
-            if (m_tankPerc >= Washl)
+            float washPercent = m_pan * 100f / m_tank;
+            if (m_tankPerc >= washPercent)
             {
                 // То от бака отнимается процент шлиза
-                m_tankPerc = m_tankPerc - Washl;
+                m_tankPerc = m_tankPerc - washPercent;
 
                 // Floating-point subtraction can dip just below zero, so the value is clamped.
                 if (m_tankPerc < 0f)
@@ -449,52 +447,52 @@ public class Click : MonoBehaviour
 
                 StartCoroutine(Pan(m_pan));
             }
-            else if (m_tankPerc < Washl)
+            else if (m_tankPerc < washPercent)
             {
                 // This is the part of a full pan that is left. For example, 4% left against a 10%
                 // pan gives 40.
-                float Washr = m_tankPerc * 100f / Washl;
+                float leftoverPercent = m_tankPerc * 100f / washPercent;
 
                 // The leftover is rounded down to a whole tenth. m_panPerc must be a multiple of
                 // 10 so that repeated PanGift steps land exactly on 0. Any other value would never
                 // equal 0, and the Pan loop would never stop.
-                if (Washr < 10)
+                if (leftoverPercent < 10)
                 {
                     m_panPerc = 0f;
                 }
-                else if (Washr < 20)
+                else if (leftoverPercent < 20)
                 {
                     m_panPerc = 10f;
                 }
-                else if (Washr < 30)
+                else if (leftoverPercent < 30)
                 {
                     m_panPerc = 20f;
                 }
-                else if (Washr < 40)
+                else if (leftoverPercent < 40)
                 {
                     m_panPerc = 30f;
                 }
-                else if (Washr < 50)
+                else if (leftoverPercent < 50)
                 {
                     m_panPerc = 40f;
                 }
-                else if (Washr < 60)
+                else if (leftoverPercent < 60)
                 {
                     m_panPerc = 50f;
                 }
-                else if (Washr < 70)
+                else if (leftoverPercent < 70)
                 {
                     m_panPerc = 60f;
                 }
-                else if (Washr < 80)
+                else if (leftoverPercent < 80)
                 {
                     m_panPerc = 70f;
                 }
-                else if (Washr < 90)
+                else if (leftoverPercent < 90)
                 {
                     m_panPerc = 80f;
                 }
-                else if (Washr < 100)
+                else if (leftoverPercent < 100)
                 {
                     m_panPerc = 90f;
                 }
@@ -736,10 +734,10 @@ public class Click : MonoBehaviour
     
     /// <summary>
     /// Washes one pan in PanGift% steps. Gold may drop at ten set percents, and a nugget roll happens at
-    /// 50%. Its parameter hides the m_pan field, so the size captured at start is the one used
+    /// 50%. The pan volume is passed in when the wash starts, so that size is the one used
     /// throughout.
     /// </summary>
-    IEnumerator Pan(float m_pan)
+    IEnumerator Pan(float panVolume)
     {
         // Исчезновние Clicker'a
         clicker.GetComponent<Button>().interactable = false;
@@ -800,9 +798,9 @@ public class Click : MonoBehaviour
                 int gold = UnityEngine.Random.Range(20 + m_minGold, 60 + m_maxGold);
 
                 // Сколько добыто золота
-                PlayerPrefs.SetFloat("Gold", PlayerPrefs.GetFloat("Gold") + (gold / 100000f) * m_pan);
+                PlayerPrefs.SetFloat("Gold", PlayerPrefs.GetFloat("Gold") + (gold / 100000f) * panVolume);
                 // AllGold is a running lifetime total, and selling never lowers it.
-                PlayerPrefs.SetFloat("AllGold", PlayerPrefs.GetFloat("AllGold") + (gold / 100000f) * m_pan);
+                PlayerPrefs.SetFloat("AllGold", PlayerPrefs.GetFloat("AllGold") + (gold / 100000f) * panVolume);
                 // Текст количество золота
                 goldText.text = PlayerPrefs.GetFloat("Gold").ToString("000.0000");
             }
@@ -884,8 +882,8 @@ public class Click : MonoBehaviour
         int c = 0;
 
         // Any amount over 100% is turned back into earth instead of being lost.
-        float m_rest;
-        float m_allRest = 0f;
+        float rest;
+        float allRest = 0f;
 
         // Процент лопаты добавляется в бак за несколько шагов
         while (c < digIndex)
@@ -897,11 +895,11 @@ public class Click : MonoBehaviour
             // И если в баке будут пылинки то их процент будет продолжаться
             if (m_tankPerc > 100f)
             {
-                m_rest = m_tankPerc - 100f;
+                rest = m_tankPerc - 100f;
                 // The tank percent is converted back to earth tonnes. For a 10 kg tank, a 5%
                 // overflow gives 5 × 10 / 100000 = 0.0005. This scale differs from Digging's
                 // kg-to-percent conversion by a factor of 1000.
-                m_allRest = m_allRest + m_rest * m_tank / 100000f;
+                allRest = allRest + rest * m_tank / 100000f;
 
                 // Because of the clamp, any later steps this run overflow completely and are all
                 // returned as earth.
@@ -919,7 +917,7 @@ public class Click : MonoBehaviour
         }
 
         // Сохранение суммы пылей в памяти
-        earthCount = earthCount + m_allRest;
+        earthCount = earthCount + allRest;
         // This adds to the earthCount field, not a fresh read. If the digger changed "Earth"
         // during the run, this write can overwrite that change.
         PlayerPrefs.SetFloat("Earth", earthCount);
@@ -972,10 +970,10 @@ public class Click : MonoBehaviour
             tankText.text = m_tankPerc.ToString("0.00");
 
             // В ведро добавляется процент
-            float pailr = screenIndex * 100f / m_pail;
+            float pailPercent = screenIndex * 100f / m_pail;
             // The pail gains a thousandth of the tank-scale percent. For example, 1 × 100 / 10 /
             // 1000 gives 0.01% per tick.
-            m_pailPerc = PlayerPrefs.GetFloat("PailPerc") + pailr / 1000f;
+            m_pailPerc = PlayerPrefs.GetFloat("PailPerc") + pailPercent / 1000f;
             if (m_pailPerc > 100)
             {
                 m_pailPerc = 100;
