@@ -1155,8 +1155,8 @@ public class Click : MonoBehaviour
         // gives 1/20 × 100 = 5%. The chance shown is computed before the decrement.
         if (PlayerPrefs.GetInt("AffirmationLevel") <= 42 && PlayerPrefs.GetInt("NuggetMax") > 10)
         {
-            // The int division must happen in float. 1f promotes it here, and the phase-two line
-            // does the same with its float cast.
+            // The int division must happen in float. 1f promotes it here and in the phase-two
+            // line.
             float chanceSmall = 1f / (PlayerPrefs.GetInt("NuggetMax") - 1) * 100;
             chanceSmall = (float)Math.Round(chanceSmall, 2);
 
@@ -1186,7 +1186,7 @@ public class Click : MonoBehaviour
 
             // Phase two lowers DoubleNuggetMax toward 6, whose chance is 1/5, which is 20%. At
             // DoubleNuggetMax 1, the divisor is 0 and the float result is infinity.
-            float chanceSmallSkill = (float)1 / (PlayerPrefs.GetInt("DoubleNuggetMax") - 1) * 100;
+            float chanceSmallSkill = 1f / (PlayerPrefs.GetInt("DoubleNuggetMax") - 1) * 100;
             chanceSmallSkill = (float)Math.Round(chanceSmallSkill, 2);
 
             // Текст вероятности малого самородка
