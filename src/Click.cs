@@ -1186,11 +1186,11 @@ public class Click : MonoBehaviour
 
             // Phase two lowers DoubleNuggetMax toward 6, whose chance is 1/5, which is 20%. At
             // DoubleNuggetMax 1, the divisor is 0 and the float result is infinity.
-            float chanceSmallSkill = 1f / (PlayerPrefs.GetInt("DoubleNuggetMax") - 1) * 100;
-            chanceSmallSkill = (float)Math.Round(chanceSmallSkill, 2);
+            float chanceLarge = 1f / (PlayerPrefs.GetInt("DoubleNuggetMax") - 1) * 100;
+            chanceLarge = (float)Math.Round(chanceLarge, 2);
 
-            // Текст вероятности малого самородка
-            affirmationNuggetMax.text = chanceSmallSkill + " %";
+            // Текст вероятности большого самородка
+            affirmationNuggetMax.text = chanceLarge + " %";
 
             // Вычитание максима вероятности случайного золота
             if (PlayerPrefs.GetInt("DoubleNuggetMax") > 6)
@@ -1204,7 +1204,7 @@ public class Click : MonoBehaviour
             if (PlayerPrefs.GetInt("AffirmationLevel") == 78)
             {
                 // The "(max)" marks appear only at exactly level 42 and level 78.
-                affirmationNuggetMax.text = chanceSmallSkill + " % (max)";
+                affirmationNuggetMax.text = chanceLarge + " % (max)";
             }
         }
 
